@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+
+using guNa.Front_Layer.Controls;
+
+namespace guNa.Front_Layer.Dialog
+{
+    /// <summary>
+    /// Search direction for the find and replace dialog; ALL covers the whole text.
+    /// </summary>
+    public enum Direction
+    {
+        UP,
+        DOWN,
+        ALL
+    };
+}
