@@ -88,6 +88,7 @@ namespace guNa.Middle_Layer
             this.dockPanel.ShowDocumentIcon = true;
             this.dockPanel.Size = new System.Drawing.Size(638, 464);
             this.dockPanel.TabIndex = 0;
+            this.dockPanel.Theme = new WeifenLuo.WinFormsUI.Docking.VS2005Theme();
             // 
             // DatabaseController
             // 

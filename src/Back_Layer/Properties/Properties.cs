@@ -107,12 +107,12 @@ namespace guNa.Back_Layer.Properties
             try
             {
                 XmlController xControl = new XmlController();
-                xControl.LoadDocument(@"xml\guNaConfiguration.xml");
+                xControl.LoadDocument(@"xml/guNaConfiguration.xml");
                 // Throws with the offending key as its message when an element cannot be updated.
                 // The second catch reports that key as the corrupt field, and the file is not
                 // saved.
                 WriteConfiguration(xControl);
-                xControl.SaveXml(@"xml\guNaConfiguration.xml");
+                xControl.SaveXml(@"xml/guNaConfiguration.xml");
                 MessageBox.Show("Configuration Settings Updated");
             }
             catch (FileNotFoundException exc)
@@ -135,7 +135,7 @@ namespace guNa.Back_Layer.Properties
             try
             {
                 XmlController xControl = new XmlController();
-                xControl.LoadXPath(@"xml\guNaConfiguration.xml");
+                xControl.LoadXPath(@"xml/guNaConfiguration.xml");
                 FetchConfiguration(xControl);
             }
             catch (FileNotFoundException exc)
@@ -147,7 +147,7 @@ namespace guNa.Back_Layer.Properties
                 {
                     confList.Clear();
                     XmlController xControl = new XmlController();
-                    xControl.LoadXPath(@"xml\DefaultConfiguration.xml");
+                    xControl.LoadXPath(@"xml/DefaultConfiguration.xml");
                     FetchConfiguration(xControl);
                 }
                 catch (System.Exception ex)
@@ -167,7 +167,7 @@ namespace guNa.Back_Layer.Properties
                 {
                     confList.Clear();
                     XmlController xControl = new XmlController();
-                    xControl.LoadXPath(@"xml\DefaultConfiguration.xml");
+                    xControl.LoadXPath(@"xml/DefaultConfiguration.xml");
                     FetchConfiguration(xControl);
                 }
                 catch (System.Exception exd)

@@ -8,7 +8,6 @@ using guNa.Front_Layer.Dialog;
 using System.Drawing;
 using System.IO;
 using ICSharpCode.TextEditor.Document;
-using guNa.Back_Layer.Interfaces;
 
 namespace guNa.Front_Layer.Components
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using guNa.Front_Layer.Controls;
 
 namespace guNa.Front_Layer.Dialog
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Data;
 using guNa.Front_Layer.Components;
-using guNa.Front_Layer.RecordsDataViewer;
 
 
 
