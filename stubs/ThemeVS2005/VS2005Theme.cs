@@ -43,7 +43,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 
 			public DockPanel.AutoHideWindowControl CreateAutoHideWindow(DockPanel panel)
 			{
-				return new DockPanel.AutoHideWindowControl(panel);
+				return new AutoHideWindow(panel);
 			}
 
 			public DockPanel.DockDragHandler.DockIndicator CreateDockIndicator(DockPanel.DockDragHandler dockDragHandler)
@@ -97,6 +97,41 @@ namespace WeifenLuo.WinFormsUI.Docking
 			public PlainDockWindow(DockPanel dockPanel, DockState dockState)
 				: base(dockPanel, dockState)
 			{
+				UseSystemColours(this);
+			}
+		}
+
+		/// <summary>
+		/// The splitter stands on the side facing the documents; the active pane fills the rest.
+		/// </summary>
+		private class AutoHideWindow : DockPanel.AutoHideWindowControl
+		{
+			public AutoHideWindow(DockPanel panel)
+				: base(panel)
+			{
+				UseSystemColours(this);
+			}
+
+			protected override void OnLayout(LayoutEventArgs levent)
+			{
+				if (DockState == DockState.DockLeftAutoHide)
+					m_splitter.Dock = DockStyle.Right;
+				else if (DockState == DockState.DockRightAutoHide)
+					m_splitter.Dock = DockStyle.Left;
+				else if (DockState == DockState.DockTopAutoHide)
+					m_splitter.Dock = DockStyle.Bottom;
+				else if (DockState == DockState.DockBottomAutoHide)
+					m_splitter.Dock = DockStyle.Top;
+				foreach (Control control in Controls)
+				{
+					DockPane pane = control as DockPane;
+					if (pane == null)
+						continue;
+					pane.Visible = pane == ActivePane;
+					if (pane == ActivePane)
+						pane.Bounds = DisplayingRectangle;
+				}
+				base.OnLayout(levent);
 			}
 		}
 
@@ -131,6 +166,15 @@ namespace WeifenLuo.WinFormsUI.Docking
 			}
 		}
 
+		/// <summary>
+		/// Panes and their contents take the system colours, whatever colours the panel has.
+		/// </summary>
+		private static void UseSystemColours(Control control)
+		{
+			control.BackColor = SystemColors.Control;
+			control.ForeColor = SystemColors.ControlText;
+		}
+
 		private static void DrawTab(Graphics g, Rectangle bounds, string text, Font font, bool active, bool vertical)
 		{
 			g.FillRectangle(active ? SystemBrushes.Window : SystemBrushes.Control, bounds);
@@ -138,9 +182,17 @@ namespace WeifenLuo.WinFormsUI.Docking
 			StringFormat format = new StringFormat();
 			format.Alignment = StringAlignment.Center;
 			format.LineAlignment = StringAlignment.Center;
-			if (vertical)
-				format.FormatFlags = StringFormatFlags.DirectionVertical;
-			g.DrawString(text, font, SystemBrushes.ControlText, bounds, format);
+			if (!vertical)
+			{
+				g.DrawString(text, font, SystemBrushes.ControlText, bounds, format);
+				return;
+			}
+			// Written top to bottom: turned a quarter round about the tab's top right corner.
+			GraphicsState state = g.Save();
+			g.TranslateTransform(bounds.Right, bounds.Top);
+			g.RotateTransform(90);
+			g.DrawString(text, font, SystemBrushes.ControlText, new RectangleF(0, 0, bounds.Height, bounds.Width), format);
+			g.Restore(state);
 		}
 
 		/// <summary>
