@@ -69,6 +69,26 @@ namespace ICSharpCode.TextEditor
 			textBox.ContextMenuStrip = ContextMenuStrip;
 		}
 
+		/// <summary>
+		/// The shortcut keys of the control's context menu act while the text has the focus.
+		/// </summary>
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if (ContextMenuStrip != null && ContextMenuStrip.Enabled)
+			{
+				foreach (ToolStripItem item in ContextMenuStrip.Items)
+				{
+					ToolStripMenuItem menuItem = item as ToolStripMenuItem;
+					if (menuItem != null && menuItem.Enabled && menuItem.ShortcutKeys == keyData)
+					{
+						menuItem.PerformClick();
+						return true;
+					}
+				}
+			}
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
+
 		protected override void OnFontChanged(EventArgs e)
 		{
 			base.OnFontChanged(e);

@@ -154,9 +154,8 @@ namespace guNa.Front_Layer.Components
         private void NextToolStripBtClick(object sender, EventArgs e)
         {
             int count = extendedGrid.CurrentCount();
-            // Next is allowed while the index is below count, so on the last row it asks ScrollTo
-            // for index count, one past the end.
-            if (extendedGrid.CurrentRowIndex < count && count != 0)
+            // Next is allowed while a row follows the current one; on the last row it does nothing.
+            if (extendedGrid.CurrentRowIndex < count - 1 && count != 0)
             {
                 extendedGrid.UnSelect(extendedGrid.CurrentRowIndex);
                 extendedGrid.ScrollTo(extendedGrid.CurrentRowIndex + 1);
