@@ -56,7 +56,7 @@ namespace guNa.Tests
 				catch (Exception e) { error = e; }
 				finally { done.Set(); }
 			});
-			if (!done.Wait(TimeSpan.FromMinutes(3)))
+			if (!done.Wait(TimeSpan.FromMinutes(1)))
 				throw new TimeoutException("the UI thread did not finish the test");
 			if (error != null)
 				ExceptionDispatchInfo.Capture(error).Throw();
@@ -69,14 +69,20 @@ namespace guNa.Tests
 				if (!form.Visible || !form.Modal || seen.Contains(form))
 					continue;
 				seen.Add(form);
-				if (Handler != null && Handler(form))
-					continue;
-				FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-				if (text != null)
-				{
-					Messages.Add((string)text.GetValue(form));
-					form.DialogResult = MessageBoxAnswer;
-				}
+				// Answered after the tick returns, so a dialog the answer opens is answered too.
+				form.BeginInvoke((Action)(() => Answer(form)));
+			}
+		}
+
+		private static void Answer(Form form)
+		{
+			if (Handler != null && Handler(form))
+				return;
+			FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+			if (text != null)
+			{
+				Messages.Add((string)text.GetValue(form));
+				form.DialogResult = MessageBoxAnswer;
 			}
 		}
 
