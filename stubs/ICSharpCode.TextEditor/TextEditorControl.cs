@@ -31,6 +31,8 @@ namespace ICSharpCode.TextEditor
 			activeTextAreaControl = new TextAreaControl(this);
 			textBox.TextChanged += new EventHandler(TextBoxTextChanged);
 			textBox.SelectionChanged += new EventHandler(TextBoxSelectionChanged);
+			textBox.KeyUp += delegate { TextBoxSelectionChanged(textBox, EventArgs.Empty); };
+			textBox.MouseUp += delegate { TextBoxSelectionChanged(textBox, EventArgs.Empty); };
 			textBox.KeyPress += new KeyPressEventHandler(TextBoxKeyPress);
 		}
 
@@ -296,24 +298,29 @@ namespace ICSharpCode.TextEditor
 
 		public int Line
 		{
-			get { return line; }
+			get { return owner.Document.GetLineNumberForOffset(Offset); }
 		}
 
 		public int Column
 		{
-			get { return column; }
+			get
+			{
+				int offset = Offset;
+				return offset - (offset == 0 ? 0 : owner.textBox.Text.LastIndexOf('\n', offset - 1) + 1);
+			}
+		}
+
+		private int Offset
+		{
+			get { return Math.Min(owner.textBox.SelectionStart, owner.textBox.Text.Length); }
 		}
 
 		internal void Update()
 		{
-			string text = owner.textBox.Text;
-			int offset = Math.Min(owner.textBox.SelectionStart, text.Length);
-			int newLine = owner.Document.GetLineNumberForOffset(offset);
-			int newColumn = offset - (offset == 0 ? 0 : text.LastIndexOf('\n', offset - 1) + 1);
-			if (newLine == line && newColumn == column)
+			if (Line == line && Column == column)
 				return;
-			line = newLine;
-			column = newColumn;
+			line = Line;
+			column = Column;
 			if (PositionChanged != null)
 				PositionChanged(this, EventArgs.Empty);
 		}
