@@ -34,6 +34,9 @@ namespace guNa.Tests
 			Environment.CurrentDirectory = Path.GetDirectoryName(typeof(Ui).Assembly.Location);
 			Thread thread = new Thread(() =>
 			{
+				// An exception the code under test lets out of a message handler is kept as a
+				// message, where a test sees it, instead of opening an error window.
+				Application.ThreadException += (sender, e) => Messages.Add(e.Exception.ToString());
 				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 				timer.Interval = 100;
 				timer.Tick += (sender, e) => AnswerDialogs();
@@ -56,7 +59,7 @@ namespace guNa.Tests
 				catch (Exception e) { error = e; }
 				finally { done.Set(); }
 			});
-			if (!done.Wait(TimeSpan.FromMinutes(1)))
+			if (!done.Wait(TimeSpan.FromSeconds(40)))
 				throw new TimeoutException("the UI thread did not finish the test");
 			if (error != null)
 				ExceptionDispatchInfo.Capture(error).Throw();

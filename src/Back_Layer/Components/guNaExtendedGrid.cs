@@ -256,7 +256,6 @@ namespace guNa.Back_Layer.Components
 		private void BackgroundWorkerqEDoFetchWork(object sender, DoWorkEventArgs e)
 		{
 			queryStatus = RunState.Running;
-			this.Visible = false;
 			this.GetAllRows();
 			if (backgroundWorkerqE.CancellationPending)
 			{
@@ -538,6 +537,8 @@ namespace guNa.Back_Layer.Components
 					backgroundWorkerqE.WorkerSupportsCancellation = true;
 					backgroundWorkerqE.DoWork += new DoWorkEventHandler(this.BackgroundWorkerqEDoFetchWork);
 					backgroundWorkerqE.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.BackgroundWorkRunFetchCompleted);
+					// Hidden here, on the window's own thread, while the worker adds the rows.
+					this.Visible = false;
 					backgroundWorkerqE.RunWorkerAsync();
 					processMonitor = new guNa.Front_Layer.Dialog.guNaProcessMonitor(this, cancelTask);
 					processMonitor.ShowDialog(this);
@@ -735,10 +736,16 @@ namespace guNa.Back_Layer.Components
 				this.CurrentRowIndex = rowNumber;
 			}
 		}
+		protected override void GridVScrolled(object sender, ScrollEventArgs se)
+		{
+			base.GridVScrolled(sender, se);
+			// Mono's DataGrid never raises Scroll itself.
+			OnScroll(EventArgs.Empty);
+		}
 		private void guNaGrid_Scroll(object sender, EventArgs e)
 		{
 			int tableSize = ((DataTable)this.DataSource).Rows.Count; 
-			if (this.VisibleRowCount + this.VertScrollBar.Value == tableSize)
+			if (this.VisibleRowCount + this.VertScrollBar.Value >= tableSize)
 			{
 				int position = this.VertScrollBar.Value;
 				this.Scroll -= new EventHandler(this.guNaGrid_Scroll);

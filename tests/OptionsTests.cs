@@ -1,0 +1,84 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using guNa.Back_Layer.Properties;
+using guNa.Front_Layer.Components;
+using guNa.Front_Layer.Configuration;
+using guNa.Middle_Layer;
+using Xunit;
+
+namespace guNa.Tests
+{
+	public class OptionsTests : GuiTest
+	{
+		/// <summary>
+		/// Tools > Options in a started main window; the dialog sets Show EOL Markers on the
+		/// Editor Behaviour page, then the named buttons are pressed in turn.
+		/// </summary>
+		private static void ChangeOptions(bool showEol, params string[] buttons)
+		{
+			Ui.StoreConnection("Unknown", true);
+			Ui.Handler = form =>
+			{
+				guNaOptions options = form as guNaOptions;
+				if (options == null)
+					return false;
+				TreeView tree = Ui.Find<TreeView>(options, "optionsTV");
+				Assert.Equal(new[] { "Editor", "Data Grid", "Debug" }, tree.Nodes.Cast<TreeNode>().Select(node => node.Text));
+				tree.SelectedNode = tree.Nodes[0].Nodes[1];
+				CheckBox eol = Ui.Find<CheckBox>(options, "showEOLMarkerCB");
+				Assert.Equal(Properties.Instance.GetValue(PropertyStructure.EditorBehaviourShowEOL) == "True", eol.Checked);
+				eol.Checked = showEol;
+				foreach (string button in buttons)
+					Ui.Find<Button>(options, button).PerformClick();
+				return true;
+			};
+			Ui.Run(() =>
+			{
+				MainController main = new MainController();
+				main.Show();
+				Ui.WaitFor(() => main.ActiveDatabase != null);
+				ToolStripMenuItem tools = (ToolStripMenuItem)main.MainMenuStrip.Items[3];
+				tools.DropDownItems["optionsMenuItem"].PerformClick();
+				Ui.Dispose(main);
+			});
+		}
+
+		private static string StoredShowEol()
+		{
+			XmlDocument stored = new XmlDocument();
+			stored.Load("xml/guNaConfiguration.xml");
+			return stored.SelectSingleNode("/Configuration/Editor/Behaviour/ShowEOL/@value").Value;
+		}
+
+		[Fact]
+		public void OkWritesThePagesAndNewEditorsUseThem()
+		{
+			ChangeOptions(true, "okBt");
+			Assert.Contains("Configuration Settings Updated", Ui.Messages);
+			Assert.Equal("True", StoredShowEol());
+			Assert.Equal("True", Properties.Instance.GetValue(PropertyStructure.EditorBehaviourShowEOL));
+			Ui.Run(() =>
+			{
+				Ui.ReloadSettings();
+				Assert.Equal("True", Properties.Instance.GetValue(PropertyStructure.EditorBehaviourShowEOL));
+				guNaEditor editor = new guNaEditor();
+				Assert.True(editor.editor.ShowEOLMarkers);
+				editor.Dispose();
+			});
+			ChangeOptions(false, "applyBt", "cancelBt");
+			Assert.Equal("False", StoredShowEol());
+		}
+
+		[Fact]
+		public void CancelWritesNothing()
+		{
+			string before = File.ReadAllText("xml/guNaConfiguration.xml");
+			ChangeOptions(true, "cancelBt");
+			Assert.Equal(before, File.ReadAllText("xml/guNaConfiguration.xml"));
+			Assert.Equal("False", Properties.Instance.GetValue(PropertyStructure.EditorBehaviourShowEOL));
+			Assert.Empty(Ui.Messages);
+		}
+	}
+}
