@@ -57,6 +57,7 @@ namespace guNa.Tests
 		[Fact]
 		public void EmptyDsnIsRefusedAndTheDialogStaysOpen()
 		{
+			File.WriteAllText("xml/Connection.xml", "<Connections></Connections>");
 			bool stillOpen = false;
 			Ui.Handler = form =>
 			{
