@@ -17,11 +17,7 @@ namespace guNa.Tests
 		/// </summary>
 		public static DatabaseController Open(string driver)
 		{
-			Ui.StoreConnection(driver, true);
-			MainController main = new MainController();
-			main.Show();
-			Ui.WaitFor(() => main.ActiveDatabase != null);
-			return main.ActiveDatabase;
+			return Ui.Start(driver).ActiveDatabase;
 		}
 
 		public static guNaListBox SideBar(DatabaseController database, string name)

@@ -11,22 +11,13 @@ namespace guNa.Tests
 {
 	public class MainWindowTests : GuiTest
 	{
-		private static MainController StartConnected(string driver)
-		{
-			Ui.StoreConnection(driver, true);
-			MainController main = new MainController();
-			main.Show();
-			Ui.WaitFor(() => main.ActiveDatabase != null);
-			return main;
-		}
-
 		[Fact]
 		public void StartLoadsSettingsAndShowsMenusDockPanelAndStatusBar()
 		{
 			Ui.Run(() =>
 			{
 				Ui.Field<System.Collections.Generic.Dictionary<string, string>>(Properties.Instance, "confList").Clear();
-				MainController main = StartConnected("Unknown");
+				MainController main = Ui.Start("Unknown");
 				Assert.Equal("True", Properties.Instance.GetValue(PropertyStructure.GeneralShowStringOnTitle));
 				Assert.Same(main, guNaStatusBar.Instance.Parent);
 				Assert.Equal(new[] { "&File", "&Edit", "&Query", "&Tools" }, main.MainMenuStrip.Items.Cast<ToolStripItem>().Select(item => item.Text));
@@ -57,13 +48,13 @@ namespace guNa.Tests
 		{
 			Ui.Run(() =>
 			{
-				MainController main = StartConnected("Unknown");
+				MainController main = Ui.Start("Unknown");
 				Assert.Equal("guna@guna -- Unknown", main.ActiveDatabase.Text);
 				Assert.Equal("guna@guna -- Unknown", main.ActiveDatabase.TabText);
 				Ui.Dispose(main);
 
 				Properties.Instance.UpdateValue(PropertyStructure.GeneralShowStringOnTitle, "False");
-				main = StartConnected("Unknown");
+				main = Ui.Start("Unknown");
 				Assert.Equal("guna -- Unknown", main.ActiveDatabase.Text);
 				Ui.Dispose(main);
 			});
@@ -74,7 +65,7 @@ namespace guNa.Tests
 		{
 			Ui.Run(() =>
 			{
-				MainController main = StartConnected("Unknown");
+				MainController main = Ui.Start("Unknown");
 				Ui.MessageBoxAnswer = DialogResult.No;
 				main.Close();
 				Assert.False(main.IsDisposed);
@@ -87,7 +78,7 @@ namespace guNa.Tests
 
 				Ui.Messages.Clear();
 				Properties.Instance.UpdateValue(PropertyStructure.GeneralConfirmClose, "False");
-				main = StartConnected("Unknown");
+				main = Ui.Start("Unknown");
 				main.Controls.Remove(guNaStatusBar.Instance);
 				main.Close();
 				Assert.True(main.IsDisposed);
@@ -100,7 +91,7 @@ namespace guNa.Tests
 		{
 			Ui.Run(() =>
 			{
-				MainController main = StartConnected("Unknown");
+				MainController main = Ui.Start("Unknown");
 				main.ActiveDatabase.WebBrowser();
 				main.ActiveDatabase.WebBrowser();
 				DockPanel panel = Ui.Field<DockPanel>(main.ActiveDatabase, "dockPanel");

@@ -18,7 +18,6 @@ namespace guNa.Tests
 		/// </summary>
 		private static void ChangeOptions(bool showEol, params string[] buttons)
 		{
-			Ui.StoreConnection("Unknown", true);
 			Ui.Handler = form =>
 			{
 				guNaOptions options = form as guNaOptions;
@@ -36,9 +35,7 @@ namespace guNa.Tests
 			};
 			Ui.Run(() =>
 			{
-				MainController main = new MainController();
-				main.Show();
-				Ui.WaitFor(() => main.ActiveDatabase != null);
+				MainController main = Ui.Start("Unknown");
 				ToolStripMenuItem tools = (ToolStripMenuItem)main.MainMenuStrip.Items[3];
 				tools.DropDownItems["optionsMenuItem"].PerformClick();
 				Ui.Dispose(main);

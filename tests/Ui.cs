@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using guNa.Back_Layer.Utilities;
 using guNa.Front_Layer.Components;
+using guNa.Middle_Layer;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -110,6 +111,19 @@ namespace guNa.Tests
 				Application.DoEvents();
 				Thread.Sleep(20);
 			}
+		}
+
+		/// <summary>
+		/// The main window as the program starts it, connected at once through a stored
+		/// auto-connect entry for the driver.
+		/// </summary>
+		public static MainController Start(string driver)
+		{
+			StoreConnection(driver, true);
+			MainController main = new MainController();
+			main.Show();
+			WaitFor(() => main.ActiveDatabase != null);
+			return main;
 		}
 
 		/// <summary>
