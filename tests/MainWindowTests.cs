@@ -97,6 +97,7 @@ namespace guNa.Tests
 				DockPanel panel = Ui.Field<DockPanel>(main.ActiveDatabase, "dockPanel");
 				guNaBrowser browser = panel.Contents.OfType<guNaBrowser>().Single();
 				Assert.Equal(DockState.DockRight, browser.DockState);
+				Assert.True(browser.Visible);
 				Ui.Dispose(main);
 			});
 		}

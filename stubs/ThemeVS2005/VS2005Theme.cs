@@ -4,6 +4,7 @@
 // hit-tests them so a click (or, on the edges, a hover) brings that content up. Splitters and dock
 // windows come from the library's own base classes; the drag outline and indicators do nothing,
 // since end-user docking (dragging) is off under Mono.
+using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -102,7 +103,8 @@ namespace WeifenLuo.WinFormsUI.Docking
 		}
 
 		/// <summary>
-		/// The splitter stands on the side facing the documents; the active pane fills the rest.
+		/// The splitter stands on the side facing the documents; the active pane fills the rest
+		/// and the other panes on that edge take no room.
 		/// </summary>
 		private class AutoHideWindow : DockPanel.AutoHideWindowControl
 		{
@@ -127,9 +129,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 					DockPane pane = control as DockPane;
 					if (pane == null)
 						continue;
-					pane.Visible = pane == ActivePane;
-					if (pane == ActivePane)
-						pane.Bounds = DisplayingRectangle;
+					pane.Bounds = pane == ActivePane ? DisplayingRectangle : Rectangle.Empty;
 				}
 				base.OnLayout(levent);
 			}
@@ -301,6 +301,19 @@ namespace WeifenLuo.WinFormsUI.Docking
 				SetStyle(ControlStyles.ResizeRedraw, true);
 			}
 
+			/// <summary>
+			/// The strip spans the whole panel and Mono does not clip it to its Region, so it is
+			/// kept under every other window of the panel; its tabs lie outside the dock area.
+			/// </summary>
+			protected override void OnParentChanged(EventArgs e)
+			{
+				base.OnParentChanged(e);
+				if (Parent == null)
+					return;
+				SendToBack();
+				Parent.ControlAdded += delegate { SendToBack(); };
+			}
+
 			protected override int MeasureHeight()
 			{
 				return Font.Height + 8;
@@ -354,9 +367,9 @@ namespace WeifenLuo.WinFormsUI.Docking
 			protected override void OnPaint(PaintEventArgs e)
 			{
 				base.OnPaint(e);
-				e.Graphics.Clear(SystemColors.ControlLight);
 				foreach (DockState state in edges)
 				{
+					e.Graphics.FillRectangle(SystemBrushes.ControlLight, GetTabStripRectangle(state));
 					foreach (Pane pane in GetPanes(state))
 					{
 						foreach (Tab tab in pane.AutoHideTabs)
