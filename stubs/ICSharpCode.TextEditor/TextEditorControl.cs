@@ -1,6 +1,6 @@
 // Stand-in for ICSharpCode.TextEditor, which no package registry serves here. It holds only the
 // members guNaEditor and SearchWindow use and does their work on a RichTextBox: typing, selection,
-// clipboard, undo/redo, files, caret position, keyword colouring and marker blocks. Line numbers,
+// clipboard, undo/redo, files, caret position, keyword colouring and marked ranges. Line numbers,
 // EOL/tab/space markers and the vertical ruler are a renderer's work: those flags are only kept.
 using System;
 using System.Drawing;
@@ -113,7 +113,7 @@ namespace ICSharpCode.TextEditor
 
 		/// <summary>
 		/// Colours the whole text again: plain colours, then the keywords of the highlighting
-		/// strategy, then every marker as a block in its own colours. The selection is kept.
+		/// strategy. The selection is kept, or moved onto a marker when there is one.
 		/// </summary>
 		internal void Repaint()
 		{
@@ -140,9 +140,10 @@ namespace ICSharpCode.TextEditor
 			{
 				if (marker.Offset + marker.Length > text.Length)
 					continue;
-				textBox.Select(marker.Offset, marker.Length);
-				textBox.SelectionBackColor = marker.Color;
-				textBox.SelectionColor = marker.ForeColor;
+				// Mono's RichTextBox draws no background colour, so a marked range is shown as the
+				// selection, a solid block in the selection's colours.
+				start = marker.Offset;
+				length = marker.Length;
 			}
 			textBox.Select(start, length);
 			painting = false;
