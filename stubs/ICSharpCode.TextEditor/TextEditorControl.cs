@@ -72,10 +72,16 @@ namespace ICSharpCode.TextEditor
 		}
 
 		/// <summary>
-		/// The shortcut keys of the control's context menu act while the text has the focus.
+		/// The shortcut keys of the control's context menu act while the text has the focus, and a
+		/// tab becomes spaces when ConvertTabsToSpaces is set.
 		/// </summary>
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
+			if (keyData == Keys.Tab && ConvertTabsToSpaces)
+			{
+				textBox.SelectedText = "    ";
+				return true;
+			}
 			if (ContextMenuStrip != null && ContextMenuStrip.Enabled)
 			{
 				foreach (ToolStripItem item in ContextMenuStrip.Items)
@@ -166,12 +172,7 @@ namespace ICSharpCode.TextEditor
 
 		private void TextBoxKeyPress(object sender, KeyPressEventArgs e)
 		{
-			if (e.KeyChar == '\t' && ConvertTabsToSpaces)
-			{
-				textBox.SelectedText = "    ";
-				e.Handled = true;
-			}
-			else if (e.KeyChar == '{' && document.TextEditorProperties.AutoInsertCurlyBracket)
+			if (e.KeyChar == '{' && document.TextEditorProperties.AutoInsertCurlyBracket)
 			{
 				textBox.SelectedText = "{}";
 				textBox.SelectionStart = textBox.SelectionStart - 1;
