@@ -72,14 +72,14 @@ namespace guNa.Tests
 				Assert.Equal(new[] { "Do you want to exit guNa?" }, Ui.Messages);
 
 				Ui.MessageBoxAnswer = DialogResult.Yes;
-				main.Controls.Remove(guNaStatusBar.Instance);
+				Ui.KeepStatusBar(main);
 				main.Close();
 				Assert.True(main.IsDisposed);
 
 				Ui.Messages.Clear();
 				Properties.Instance.UpdateValue(PropertyStructure.GeneralConfirmClose, "False");
 				main = Ui.Start("Unknown");
-				main.Controls.Remove(guNaStatusBar.Instance);
+				Ui.KeepStatusBar(main);
 				main.Close();
 				Assert.True(main.IsDisposed);
 				Assert.Empty(Ui.Messages);

@@ -127,23 +127,26 @@ namespace guNa.Tests
 		}
 
 		/// <summary>
-		/// Closes a main window; the shared status bar is taken off it first, so it outlives it.
+		/// Takes the shared status bar off a main window that is about to close, with its window,
+		/// so it outlives the form and the next main window makes it afresh, as at a start.
 		/// </summary>
+		public static void KeepStatusBar(Form form)
+		{
+			if (guNaStatusBar.Instance.Parent != form)
+				return;
+			form.Controls.Remove(guNaStatusBar.Instance);
+			typeof(Control).GetMethod("DestroyHandle", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(guNaStatusBar.Instance, null);
+		}
+
 		public static void Dispose(Form form)
 		{
-			if (guNaStatusBar.Instance.Parent == form)
-				form.Controls.Remove(guNaStatusBar.Instance);
+			KeepStatusBar(form);
 			form.Dispose();
 		}
 
 		public static T Field<T>(object owner, string name)
 		{
 			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-		}
-
-		public static object Call(object owner, string name, params object[] args)
-		{
-			return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
 		}
 
 		public static T Find<T>(Control root, string name) where T : Control
