@@ -129,6 +129,12 @@ namespace guNa.Front_Layer.Components
 		}
 		public void UpdateStatusBarMessage (string Info)
 		{
+			// The grids' background workers report here too; the label changes on the bar's thread.
+			if (InvokeRequired)
+			{
+				Invoke (new MethodInvoker (delegate { UpdateStatusBarMessage (Info); }));
+				return;
+			}
 			messageStatusLabel.Text = Info;
 		}
 		public void UpdateStatusBarCommit (bool status)
