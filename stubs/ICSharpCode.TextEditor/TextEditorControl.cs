@@ -319,10 +319,11 @@ namespace ICSharpCode.TextEditor
 
 		internal void Update()
 		{
-			if (Line == line && Column == column)
+			int newLine = Line, newColumn = Column;
+			if (newLine == line && newColumn == column)
 				return;
-			line = Line;
-			column = Column;
+			line = newLine;
+			column = newColumn;
 			if (PositionChanged != null)
 				PositionChanged(this, EventArgs.Empty);
 		}
