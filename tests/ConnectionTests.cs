@@ -1,9 +1,12 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using guNa.Back_Layer.Connection;
 using guNa.Back_Layer.Utilities;
+using guNa.Front_Layer.Components;
 using guNa.Front_Layer.Dialog;
+using guNa.Middle_Layer;
 using Xunit;
 
 namespace guNa.Tests
@@ -96,6 +99,35 @@ namespace guNa.Tests
 				Assert.Equal("guna", connection.connectionStructure.database);
 			});
 			Assert.False(shown);
+
+			Ui.Handler = form =>
+			{
+				guNaConnection dialog = form as guNaConnection;
+				if (dialog == null)
+					return false;
+				dialog.driverCB.SelectedItem = "Unknown";
+				((Button)dialog.AcceptButton).PerformClick();
+				return true;
+			};
+			Ui.Run(() =>
+			{
+				MainController main = Ui.Start("Netezza");
+				DatabaseController first = main.ActiveDatabase;
+				ToolStripMenuItem file = (ToolStripMenuItem)main.MainMenuStrip.Items[0];
+				ToolStripMenuItem query = (ToolStripMenuItem)main.MainMenuStrip.Items[2];
+				file.DropDownItems["newConnectionMenuItem"].PerformClick();
+				DatabaseController second = main.ActiveDatabase;
+				Assert.Equal("guna@guna -- Unknown", second.Text);
+				// Each tab in turn is picked, as a click on it does, and Query > New Editor acts on it.
+				foreach (DatabaseController picked in new[] { second, first, second })
+				{
+					picked.Pane.ActiveContent = picked;
+					int editors = Ui.Field<List<guNaEditor>>(picked, "editorList").Count;
+					query.DropDownItems["newEditorMenuItem"].PerformClick();
+					Assert.Equal(editors + 1, Ui.Field<List<guNaEditor>>(picked, "editorList").Count);
+				}
+				Ui.Dispose(main);
+			});
 		}
 
 		[Fact]

@@ -315,11 +315,11 @@ namespace guNa.Middle_Layer
 		}
 
 		/// <summary>
-		/// The database window the menus act on; null when none is open.
+		/// The database window whose tab is in front, which the menus act on; null when none is open.
 		/// </summary>
 		public DatabaseController ActiveDatabase
 		{
-			get { return this.dockPanel.ActiveDocument as DatabaseController; }
+			get { return this.dockPanel.ActiveDocumentPane == null ? null : this.dockPanel.ActiveDocumentPane.ActiveContent as DatabaseController; }
 		}
 
 		private void MainControllerClosing(object sender, FormClosingEventArgs e)
