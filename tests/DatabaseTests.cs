@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using guNa.Back_Layer.Components;
 using guNa.Front_Layer.Components;
@@ -124,6 +125,16 @@ namespace guNa.Tests
 				{
 					Ui.Scalar("delete from hr.employees where employee_id = 9");
 				}
+
+				// The driver's error box comes up on the window's own thread, and OK closes it.
+				Thread window = Thread.CurrentThread;
+				List<Thread> boxThreads = new List<Thread>();
+				Ui.Handler = form => { boxThreads.Add(Thread.CurrentThread); return false; };
+				Ui.Messages.Clear();
+				editor.editor.Document.TextContent = "selec * from hr.employees";
+				database.RunQuery();
+				Assert.Contains("syntax error", Assert.Single(Ui.Messages));
+				Assert.All(boxThreads, thread => Assert.Same(window, thread));
 			});
 		}
 

@@ -48,6 +48,7 @@ namespace guNa.Tests
 				Ui.Click(strip, "countToolStripBt");
 				Assert.Equal(new[] { "250" }, Ui.Messages);
 				Assert.False(rows.isEOD);
+				Assert.True(database.DockPanel.FindForm().Enabled);
 
 				ClickHeader(rows, 1);
 				Assert.True(rows.isEOD);

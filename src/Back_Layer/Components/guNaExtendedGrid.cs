@@ -31,6 +31,8 @@ namespace guNa.Back_Layer.Components
 		public RunState queryStatus;
 		private MethodInvoker cancelTask;
 		private guNa.Front_Layer.Dialog.guNaProcessMonitor processMonitor;
+		// The window's own thread, where the background worker's error boxes are shown.
+		private SynchronizationContext uiContext = SynchronizationContext.Current;
 		public guNaExtendedGrid(ConnectionStructure conStructure)
 		{
 			InitializeComponent();
@@ -348,12 +350,12 @@ namespace guNa.Back_Layer.Components
 			}
 			catch(OdbcException odbcE)
 			{
-				System.Windows.Forms.MessageBox.Show(odbcE.Message.ToString());
+				uiContext.Send(delegate { System.Windows.Forms.MessageBox.Show(odbcE.Message.ToString()); }, null);
 				return 0;
 			}
 			catch(Exception ex)
 			{
-				System.Windows.Forms.MessageBox.Show(ex.Message.ToString());
+				uiContext.Send(delegate { System.Windows.Forms.MessageBox.Show(ex.Message.ToString()); }, null);
 				return 0;
 			}
 			return 1;
@@ -380,12 +382,12 @@ namespace guNa.Back_Layer.Components
 			}
 			catch(OdbcException odbcE)
 			{
-				System.Windows.Forms.MessageBox.Show(odbcE.Message.ToString());
+				uiContext.Send(delegate { System.Windows.Forms.MessageBox.Show(odbcE.Message.ToString()); }, null);
 				return 0;
 			}
 			catch(Exception ex)
 			{
-				System.Windows.Forms.MessageBox.Show(ex.Message.ToString());
+				uiContext.Send(delegate { System.Windows.Forms.MessageBox.Show(ex.Message.ToString()); }, null);
 				return 0;
 			}
 			return 1;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.Odbc;
+using System.Threading;
 using guNa.Back_Layer.Components;
 using guNa.Front_Layer.Dialog;
 
@@ -30,6 +31,8 @@ namespace guNa.Back_Layer.Utilities
         public string count;
         private int recordCount;
         private string query;
+        // The window's own thread, where the worker's error boxes are shown.
+        private SynchronizationContext uiContext = SynchronizationContext.Current;
 
         /// <summary>
         /// The connection is created here but not opened. Run opens it.
@@ -42,7 +45,7 @@ namespace guNa.Back_Layer.Utilities
 
         /// <summary>
         /// The cancel delegate is given to the progress dialog. ShowDialog blocks here until the
-        /// completion handler hides the dialog.
+        /// completion handler closes the dialog.
         /// </summary>
         public void Run()
         {
@@ -114,7 +117,7 @@ namespace guNa.Back_Layer.Utilities
                 // Set to Completed just before it is checked for Cancelled, so that check never
                 // matches here. Cancellation comes from e.Cancelled or CancelProcessing instead.
                 processMonitor.processStatus = RunState.Completed;
-                processMonitor.Hide();
+                processMonitor.Close();
                 if (processMonitor.processStatus == RunState.Cancelled)
                     queryStatus = RunState.Cancelled;
 
@@ -170,11 +173,11 @@ namespace guNa.Back_Layer.Utilities
             {
                 // Errors are shown here and swallowed, so the worker always completes normally.
                 // The count shown is the rows read before the failure.
-                MessageBox.Show(exc.Message.ToString());
+                uiContext.Send(delegate { MessageBox.Show(exc.Message.ToString()); }, null);
             }
             catch (System.Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                uiContext.Send(delegate { MessageBox.Show(ex.Message.ToString()); }, null);
             }
         }
 		
