@@ -13,8 +13,9 @@ namespace guNa.Tests
 	public class OptionsTests : GuiTest
 	{
 		/// <summary>
-		/// Tools > Options in a started main window; the dialog sets Show EOL Markers on the
-		/// Editor Behaviour page, then the named buttons are pressed in turn.
+		/// Tools > Options in a started main window; the dialog types font size 30 on the Editor
+		/// General page and sets Show EOL Markers on the Editor Behaviour page, then the named
+		/// buttons are pressed in turn.
 		/// </summary>
 		private static void ChangeOptions(bool showEol, params string[] buttons)
 		{
@@ -25,6 +26,8 @@ namespace guNa.Tests
 					return false;
 				TreeView tree = Ui.Find<TreeView>(options, "optionsTV");
 				Assert.Equal(new[] { "Editor", "Data Grid", "Debug" }, tree.Nodes.Cast<TreeNode>().Select(node => node.Text));
+				tree.SelectedNode = tree.Nodes[0].Nodes[0];
+				Ui.Find<ComboBox>(options, "fontSizeCB").Text = "30";
 				tree.SelectedNode = tree.Nodes[0].Nodes[1];
 				CheckBox eol = Ui.Find<CheckBox>(options, "showEOLMarkerCB");
 				Assert.Equal(Properties.Instance.GetValue(PropertyStructure.EditorBehaviourShowEOL) == "True", eol.Checked);
@@ -42,11 +45,11 @@ namespace guNa.Tests
 			});
 		}
 
-		private static string StoredShowEol()
+		private static string Stored(string setting)
 		{
 			XmlDocument stored = new XmlDocument();
 			stored.Load("xml/guNaConfiguration.xml");
-			return stored.SelectSingleNode("/Configuration/Editor/Behaviour/ShowEOL/@value").Value;
+			return stored.SelectSingleNode("/Configuration/Editor/" + setting + "/@value").Value;
 		}
 
 		[Fact]
@@ -54,7 +57,8 @@ namespace guNa.Tests
 		{
 			ChangeOptions(true, "okBt");
 			Assert.Contains("Configuration Settings Updated", Ui.Messages);
-			Assert.Equal("True", StoredShowEol());
+			Assert.Equal("True", Stored("Behaviour/ShowEOL"));
+			Assert.Equal("30", Stored("Display/FontSize"));
 			Assert.Equal("True", Properties.Instance.GetValue(PropertyStructure.EditorBehaviourShowEOL));
 			Ui.Run(() =>
 			{
@@ -62,10 +66,11 @@ namespace guNa.Tests
 				Assert.Equal("True", Properties.Instance.GetValue(PropertyStructure.EditorBehaviourShowEOL));
 				guNaEditor editor = new guNaEditor();
 				Assert.True(editor.editor.ShowEOLMarkers);
+				Assert.Equal(30, editor.editor.Font.Size);
 				editor.Dispose();
 			});
 			ChangeOptions(false, "applyBt", "cancelBt");
-			Assert.Equal("False", StoredShowEol());
+			Assert.Equal("False", Stored("Behaviour/ShowEOL"));
 		}
 
 		[Fact]

@@ -36,7 +36,7 @@ namespace guNa.Front_Layer.Dialog.Configuration
 		public override void Apply()
 		{
 			Properties.Instance.UpdateValue(PropertyStructure.DataGridGeneralDateFont,fontCB.SelectedItem.ToString());
-			Properties.Instance.UpdateValue(PropertyStructure.DataGridGeneralDateFontSize,fontSizeCB.SelectedItem.ToString());
+			Properties.Instance.UpdateValue(PropertyStructure.DataGridGeneralDateFontSize,fontSizeCB.Text);
 		}
 		void GetSettings()
 		{   

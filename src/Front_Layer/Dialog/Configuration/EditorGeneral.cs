@@ -73,7 +73,7 @@ namespace guNa.Front_Layer.Dialog.Configuration {
 			guNa.Back_Layer.Properties.Properties.Instance.UpdateValue(global::PropertyStructure.EditorDisplayForeGroundColour, this.foregroundCB.SelectedItem.ToString());
 
 			guNa.Back_Layer.Properties.Properties.Instance.UpdateValue(global::PropertyStructure.EditorDisplayFont, this.fontTypeCB.SelectedItem.ToString());
-			guNa.Back_Layer.Properties.Properties.Instance.UpdateValue(global::PropertyStructure.EditorDisplayFontSize, this.fontSizeCB.SelectedItem.ToString());
+			guNa.Back_Layer.Properties.Properties.Instance.UpdateValue(global::PropertyStructure.EditorDisplayFontSize, this.fontSizeCB.Text);
 
 			guNa.Back_Layer.Properties.Properties.Instance.UpdateValue(global::PropertyStructure.EditorDisplayBold, this.bold.Checked.ToString());
 			guNa.Back_Layer.Properties.Properties.Instance.UpdateValue(global::PropertyStructure.EditorDisplayItalic, this.italic.Checked.ToString());
