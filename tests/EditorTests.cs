@@ -174,6 +174,10 @@ namespace guNa.Tests
 				Assert.Equal("FROM", Ui.Field<Match>(search, "match").Value);
 				find.PerformClick();
 				Assert.Equal("WHERE", Ui.Field<Match>(search, "match").Value);
+				// A new search text that is not found, after a hit in the same window.
+				Search(search, "zebra");
+				find.PerformClick();
+				Assert.Contains("Cannot find 'zebra'.   ", Ui.Messages);
 
 				Search(search, "select", "MatchWholeCB");
 				find.PerformClick();

@@ -86,6 +86,7 @@ namespace guNa.Front_Layer.Dialog
 			// A new search text forces the next Find to build a new Regex and start from offset
 			// zero.
 			isFirstFind = true;
+			position = 0;
 			
 			if( SearchWhatTB.TextLength > 0 )
 			{
