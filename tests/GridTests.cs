@@ -55,6 +55,9 @@ namespace guNa.Tests
 				Assert.Equal(250, rows.CurrentCount());
 				Assert.Equal("name", rows.GetDataTable().DefaultView.Sort);
 				Assert.Equal("Customer 1", rows.GetDataTable().DefaultView[0]["name"]);
+				// Dates show a 24-hour clock: midnight is 00, not 12.
+				DataGridTextBoxColumn joined = (DataGridTextBoxColumn)rows.TableStyles[0].GridColumnStyles["joined"];
+				Assert.Equal("02-Jan-2020 00:00:00", ((System.DateTime)rows.GetDataTable().DefaultView[0]["joined"]).ToString(joined.Format));
 				ClickHeader(rows, 1);
 				Assert.Equal("Customer 99", rows.GetDataTable().DefaultView[0]["name"]);
 
@@ -70,6 +73,12 @@ namespace guNa.Tests
 				Ui.Messages.Clear();
 				Ui.Click(strip, "countToolStripBt");
 				Assert.Equal(new[] { "250" }, Ui.Messages);
+
+				// A count whose query fails shows the error and no count.
+				rows.Run("select 1 / (250 - customer_id) from guna.customers");
+				Ui.Messages.Clear();
+				Ui.Click(strip, "countToolStripBt");
+				Assert.Contains("division by zero", Assert.Single(Ui.Messages));
 			});
 		}
 

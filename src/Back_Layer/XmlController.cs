@@ -78,13 +78,13 @@ namespace guNa.Back_Layer
         public bool UpdateElement(string element, string value)
         {
             XmlNodeList list = document.SelectNodes(element);
-            if(list == null)
+            if(list == null || list.Count == 0)
             {
                 return false;
             }
             foreach(XmlNode node in list)
             {
-                node.Attributes[0].InnerXml = value;
+                node.Attributes[0].Value = value;
             }
             return true;
         }

@@ -267,6 +267,7 @@ namespace guNa.Back_Layer.Components
 		}
 		private void BackgroundWorkRunFetchCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			this.DataSource = dataTable;
 			this.Visible = true;
 			if (e.Cancelled)
 			{
@@ -489,10 +490,10 @@ namespace guNa.Back_Layer.Components
 				{
 					row[i] = reader[i];
 				}
-				((DataTable)DataSource).Rows.Add(row);
+				dataTable.Rows.Add(row);
 				if (this.Name.Equals("Records"))
 				{
-					string s1 = "Processiong Record: " + ((DataTable)DataSource).Rows.Count.ToString();
+					string s1 = "Processiong Record: " + dataTable.Rows.Count.ToString();
 					guNa.Front_Layer.Components.guNaStatusBar.Instance.UpdateStatusBarMessage(s1);
 					
 				}
@@ -507,7 +508,7 @@ namespace guNa.Back_Layer.Components
 				this.isEOD = true;
 				if (this.Name.Equals("Records"))
 				{
-					string s1 = "Total Records Fetched: " + ((DataTable)DataSource).Rows.Count.ToString();
+					string s1 = "Total Records Fetched: " + dataTable.Rows.Count.ToString();
 					guNa.Front_Layer.Components.guNaStatusBar.Instance.UpdateStatusBarMessage(s1);
 				}
 
@@ -516,7 +517,7 @@ namespace guNa.Back_Layer.Components
 			{
 				if (this.Name.Equals("Records"))
 				{
-					string s1 = "Records Fetched: " + ((DataTable)DataSource).Rows.Count.ToString() + "{More Rows Exists}";
+					string s1 = "Records Fetched: " + dataTable.Rows.Count.ToString() + "{More Rows Exists}";
 					guNa.Front_Layer.Components.guNaStatusBar.Instance.UpdateStatusBarMessage(s1);
 				}
 			}		
@@ -539,14 +540,16 @@ namespace guNa.Back_Layer.Components
 					backgroundWorkerqE.WorkerSupportsCancellation = true;
 					backgroundWorkerqE.DoWork += new DoWorkEventHandler(this.BackgroundWorkerqEDoFetchWork);
 					backgroundWorkerqE.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.BackgroundWorkRunFetchCompleted);
-					// Hidden here, on the window's own thread, while the worker adds the rows.
+					// Hidden and unbound here, on the window's own thread, while the worker adds the
+					// rows to the table.
 					this.Visible = false;
+					this.DataSource = null;
 					backgroundWorkerqE.RunWorkerAsync();
 					processMonitor = new guNa.Front_Layer.Dialog.guNaProcessMonitor(this, cancelTask);
 					processMonitor.ShowDialog(this);
 					
 				}
-				DataTable dt = (DataTable) this.DataSource;
+				DataTable dt = dataTable;
 				DataView dataDv = dt.DefaultView; 
 				
 				string colName = dt.Columns[ht.Column].ColumnName;
@@ -589,12 +592,12 @@ namespace guNa.Back_Layer.Components
 						}
 						else
 						{
-							aColumn.Format = String.Format("dd-MMM-yyyy hh:mm:ss", aColumn.TextBox);
+							aColumn.Format = String.Format("dd-MMM-yyyy HH:mm:ss", aColumn.TextBox);
 						}
 					}
 					catch (Exception)
 					{
-						aColumn.Format = String.Format("dd-MMM-yyyy hh:mm:ss", aColumn.TextBox);
+						aColumn.Format = String.Format("dd-MMM-yyyy HH:mm:ss", aColumn.TextBox);
 					}
 				}
 				if (isColumnSizeStandard)
@@ -605,6 +608,7 @@ namespace guNa.Back_Layer.Components
 				{
 					Graphics canvas = this.CreateGraphics(); 
 					long maxwidth = (long) Math.Ceiling(canvas.MeasureString(column.ColumnName, this.Font).Width);
+					canvas.Dispose();
 					int temp = Convert.ToInt32(maxwidth);
 					aColumn.Width = temp;
 				}
@@ -656,7 +660,7 @@ namespace guNa.Back_Layer.Components
 				aColumn.HeaderText = column.Caption;
 				if (Type.GetType("System.DateTime") == column.DataType)
 				{
-					aColumn.Format = String.Format("dd-MMM-yyyy hh:mm:ss", aColumn.TextBox);
+					aColumn.Format = String.Format("dd-MMM-yyyy HH:mm:ss", aColumn.TextBox);
 				}
 				aColumn.Width = 150;
 				if (selectedColoum.CheckedItems.Contains(column.ColumnName))

@@ -164,20 +164,22 @@ namespace guNa.Back_Layer.Utilities
                 command.CommandTimeout = 0;
                 reader = command.ExecuteReader();
                 // Every row is fetched over ODBC just to count it, so the cost grows with the size
-                // of the result. recordCount is never reset, so a second run adds to the first
-                // total.
+                // of the result. Each run counts from zero.
+                recordCount = 0;
                 while (reader.Read())
                     ++recordCount;
             }
             catch (OdbcException exc)
             {
-                // Errors are shown here and swallowed, so the worker always completes normally.
-                // The count shown is the rows read before the failure.
+                // Errors are shown here and passed on, so the worker completes with the error
+                // and no count is stored.
                 uiContext.Send(delegate { MessageBox.Show(exc.Message.ToString()); }, null);
+                throw;
             }
             catch (System.Exception ex)
             {
                 uiContext.Send(delegate { MessageBox.Show(ex.Message.ToString()); }, null);
+                throw;
             }
         }
 		

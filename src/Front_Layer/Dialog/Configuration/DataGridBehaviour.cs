@@ -183,7 +183,7 @@ namespace guNa.Front_Layer.Dialog.Configuration
             "MM/dd/yyyy H:mm",
             "MM/dd/yyyy h:mm tt",
             "MM/dd/yyyy HH:mm:ss",
-            "dd-MMM-yyyy hh:mm:ss",
+            "dd-MMM-yyyy HH:mm:ss",
             "MMMM dd",
             "MMMM dd",
             "ddd, dd MMM yyyy HH\':\'mm\':\'ss \'GMT\'",
@@ -282,11 +282,13 @@ namespace guNa.Front_Layer.Dialog.Configuration
         }
         public override void Apply()
         {
-            // SelectedItem is null when no item was matched on load, so ToString throws here in
-            // that case.
-            Back_Layer.Properties.Properties.Instance.UpdateValue(PropertyStructure.DataGridBehaviourNumberOfRecords, numOfRowsCB.SelectedItem.ToString());
-            Back_Layer.Properties.Properties.Instance.UpdateValue(PropertyStructure.DataGridBehaviourScrollNumberOfRecords, scrollNumOfRowsCB.SelectedItem.ToString());
-            Back_Layer.Properties.Properties.Instance.UpdateValue(PropertyStructure.DataGridBehaviourDateFormat, dateFormatCB.SelectedItem.ToString());
+            // SelectedItem is null when no item was matched on load; the stored value is then kept.
+            if (numOfRowsCB.SelectedItem != null)
+                Back_Layer.Properties.Properties.Instance.UpdateValue(PropertyStructure.DataGridBehaviourNumberOfRecords, numOfRowsCB.SelectedItem.ToString());
+            if (scrollNumOfRowsCB.SelectedItem != null)
+                Back_Layer.Properties.Properties.Instance.UpdateValue(PropertyStructure.DataGridBehaviourScrollNumberOfRecords, scrollNumOfRowsCB.SelectedItem.ToString());
+            if (dateFormatCB.SelectedItem != null)
+                Back_Layer.Properties.Properties.Instance.UpdateValue(PropertyStructure.DataGridBehaviourDateFormat, dateFormatCB.SelectedItem.ToString());
             // The null text is stored as typed, including an empty string.
             Back_Layer.Properties.Properties.Instance.UpdateValue(PropertyStructure.DataGridBehaviourNullValue, nullTB.Text);
         }
