@@ -178,6 +178,12 @@ namespace guNa.Tests
 				Search(search, "zebra");
 				find.PerformClick();
 				Assert.Contains("Cannot find 'zebra'.   ", Ui.Messages);
+				// A pattern that is no valid expression is reported, and nothing is found.
+				Ui.Messages.Clear();
+				Search(search, "count(", "UseRegularExpCB");
+				find.PerformClick();
+				Assert.Contains("count(", Assert.Single(Ui.Messages));
+				Assert.False(Ui.Field<Match>(search, "match").Success);
 
 				Search(search, "select", "MatchWholeCB");
 				find.PerformClick();
@@ -200,14 +206,25 @@ namespace guNa.Tests
 			Ui.Run(() =>
 			{
 				guNaEditor editor = new guNaEditor();
-				SearchWindow search = OpenReplace(editor, "a.b axb a.b a.b");
+				SearchWindow search = OpenReplace(editor, "a.b axb a.b a.b a.b");
 				Ui.Find<TextBox>(search, "ReplaceWithTB").Text = "a.b.c";
 				Search(search, "a.b");
 				Ui.Find<Button>(search, "ReplaceBt").PerformClick();
-				Assert.Equal("a.b.c axb a.b a.b", editor.editor.Document.TextContent);
+				Assert.Equal("a.b.c axb a.b a.b a.b", editor.editor.Document.TextContent);
+				// Replace changes the match Find Next shows, and Replace All starts from the top.
+				Ui.Find<Button>(search, "FindBt").PerformClick();
+				Ui.Find<Button>(search, "ReplaceBt").PerformClick();
+				Assert.Equal("a.b.c axb a.b.c a.b a.b", editor.editor.Document.TextContent);
+				Ui.Find<Button>(search, "FindBt").PerformClick();
+				Ui.Find<TextBox>(search, "ReplaceWithTB").Text = "c";
 				Ui.Find<Button>(search, "ReplaceAllBt").PerformClick();
-				Assert.Equal("a.b.c axb a.b.c a.b.c", editor.editor.Document.TextContent);
-				Assert.Contains("Done: 2 Match Found", Ui.Messages);
+				Assert.Equal("c.c axb c.c c c", editor.editor.Document.TextContent);
+				Assert.Contains("Done: 4 Match Found", Ui.Messages);
+				// A pattern that also matches empty text ends.
+				Search(search, "x*", "UseRegularExpCB");
+				Ui.Find<TextBox>(search, "ReplaceWithTB").Text = "";
+				Ui.Find<Button>(search, "ReplaceAllBt").PerformClick();
+				Assert.Equal("c.c ab c.c c c", editor.editor.Document.TextContent);
 				search.Dispose();
 				editor.Dispose();
 			});

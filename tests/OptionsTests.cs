@@ -49,7 +49,7 @@ namespace guNa.Tests
 		{
 			XmlDocument stored = new XmlDocument();
 			stored.Load("xml/guNaConfiguration.xml");
-			return stored.SelectSingleNode("/Configuration/Editor/" + setting + "/@value").Value;
+			return stored.SelectSingleNode("/Configuration/" + setting + "/@value").Value;
 		}
 
 		[Fact]
@@ -57,8 +57,8 @@ namespace guNa.Tests
 		{
 			ChangeOptions(true, "okBt");
 			Assert.Contains("Configuration Settings Updated", Ui.Messages);
-			Assert.Equal("True", Stored("Behaviour/ShowEOL"));
-			Assert.Equal("30", Stored("Display/FontSize"));
+			Assert.Equal("True", Stored("Editor/Behaviour/ShowEOL"));
+			Assert.Equal("30", Stored("Editor/Display/FontSize"));
 			Assert.Equal("True", Properties.Instance.GetValue(PropertyStructure.EditorBehaviourShowEOL));
 			Ui.Run(() =>
 			{
@@ -70,7 +70,39 @@ namespace guNa.Tests
 				editor.Dispose();
 			});
 			ChangeOptions(false, "applyBt", "cancelBt");
-			Assert.Equal("False", Stored("Behaviour/ShowEOL"));
+			Assert.Equal("False", Stored("Editor/Behaviour/ShowEOL"));
+		}
+
+		[Fact]
+		public void StoredValuesTheListsLackAreKeptAndTypedMarkupIsStoredAsText()
+		{
+			File.WriteAllText("xml/guNaConfiguration.xml", File.ReadAllText("xml/guNaConfiguration.xml")
+				.Replace("DejaVu Sans", "No Such Font").Replace("\"White\"", "\"NoSuchColour\"").Replace("dd-MMM-yyyy HH:mm:ss", "dd.MM.yyyy"));
+			Ui.Handler = form =>
+			{
+				guNaOptions options = form as guNaOptions;
+				if (options == null)
+					return false;
+				TreeView tree = Ui.Find<TreeView>(options, "optionsTV");
+				tree.SelectedNode = tree.Nodes[1].Nodes[1];
+				Ui.Find<TextBox>(options, "nullTB").Text = "<null>";
+				Ui.Find<Button>(options, "okBt").PerformClick();
+				return true;
+			};
+			Ui.Run(() =>
+			{
+				Ui.ReloadSettings();
+				MainController main = Ui.Start("Unknown");
+				ToolStripMenuItem tools = (ToolStripMenuItem)main.MainMenuStrip.Items[3];
+				tools.DropDownItems["optionsMenuItem"].PerformClick();
+				Ui.Dispose(main);
+			});
+			Assert.Equal(new[] { "Configuration Settings Updated" }, Ui.Messages);
+			Assert.Equal("No Such Font Mono", Stored("Editor/Display/Font"));
+			Assert.Equal("NoSuchColour", Stored("Editor/Display/BackGroundColour"));
+			Assert.Equal("No Such Font", Stored("DataGrid/General/Font"));
+			Assert.Equal("dd.MM.yyyy", Stored("DataGrid/Behaviour/DateFormat"));
+			Assert.Equal("<null>", Stored("DataGrid/Behaviour/NullValue"));
 		}
 
 		[Fact]

@@ -122,6 +122,8 @@ namespace guNa.Front_Layer.Dialog
 		void ReplaceAllBtClick(object sender, EventArgs e)
 		{
 			int count = 0;
+			// Replace All starts from the top, wherever an earlier Find stopped.
+			isFirstFind = true;
 
 			while ( true )
 			{
@@ -139,6 +141,16 @@ namespace guNa.Front_Layer.Dialog
 				position = match.Index + ReplaceWithTB.Text.Length;
 				count ++;
 				editor.ActiveTextAreaControl.TextArea.Refresh();
+				// An empty match resumes one character on, or it would be found again for ever;
+				// past the end of the text the search is done.
+				if( match.Length == 0 )
+				{
+					position ++;
+				}
+				if( position > editor.Document.TextContent.Length )
+				{
+					break;
+				}
 			}
 			if( count > 0 )
 			{
@@ -148,11 +160,17 @@ namespace guNa.Front_Layer.Dialog
 		
 		void ReplaceBtClick(object sender, EventArgs e)
 		{
-			Find();
+			// The match Find Next shows is replaced; without one the next match is found first.
+			if( marker == null || isFirstFind )
+			{
+				Find();
+			}
 			if( match.Success )
 			{
 				editor.Document.Replace( match.Index, match.Length, ReplaceWithTB.Text );
 				position = match.Index + ReplaceWithTB.Text.Length;
+				editor.Document.MarkerStrategy.RemoveMarker( marker );
+				marker = null;
 				editor.ActiveTextAreaControl.TextArea.Refresh();
 			}
 		}
@@ -174,7 +192,17 @@ namespace guNa.Front_Layer.Dialog
 			
 			if( isFirstFind )
 			{
-				regex = GetSearchExpression();
+				try
+				{
+					regex = GetSearchExpression();
+				}
+				catch( ArgumentException ex )
+				{
+					// A pattern that is no valid expression is reported and matches nothing.
+					MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					match = Match.Empty;
+					return;
+				}
 				// The first search scans the whole document from offset zero. Later ones reuse the
 				// same Regex from position.
 				match = regex.Match( editor.Document.TextContent );

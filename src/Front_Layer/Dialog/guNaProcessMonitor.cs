@@ -46,6 +46,13 @@ namespace guNa.Front_Layer.Dialog
 			}
 		}
 		
+		// The clock stops with the dialog, so a closed dialog neither ticks nor stays alive.
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			Clock.Dispose();
+			base.OnFormClosed(e);
+		}
+		
 		void QueryStatusCancelbtClick(object sender, EventArgs e)
 		{
 			processStatus = RunState.Cancelled;

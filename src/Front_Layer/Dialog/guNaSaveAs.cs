@@ -22,9 +22,9 @@ namespace guNa.Front_Layer.Dialog
 		#region SaveAs
 		void FolderBtClick(object sender, EventArgs e)
 		{
-			this.folderBrowserDialog.ShowDialog(this);
-			// If the folder browser is dismissed, the box gets whatever SelectedPath already held.
-			this.filePathTB.Text = this.folderBrowserDialog.SelectedPath.ToString();
+			// If the folder browser is dismissed, the box keeps what it held.
+			if (this.folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
+				this.filePathTB.Text = this.folderBrowserDialog.SelectedPath.ToString();
 		}
 		
 		void OkBtClick(object sender, EventArgs e)

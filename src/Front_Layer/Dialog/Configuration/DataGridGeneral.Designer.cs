@@ -35,7 +35,9 @@ namespace guNa.Front_Layer.Dialog.Configuration
 		}
 		public override void Apply()
 		{
-			Properties.Instance.UpdateValue(PropertyStructure.DataGridGeneralDateFont,fontCB.SelectedItem.ToString());
+			// A stored font that is not installed leaves no selection; it is then kept as stored.
+			if (fontCB.SelectedItem != null)
+				Properties.Instance.UpdateValue(PropertyStructure.DataGridGeneralDateFont,fontCB.SelectedItem.ToString());
 			Properties.Instance.UpdateValue(PropertyStructure.DataGridGeneralDateFontSize,fontSizeCB.Text);
 		}
 		void GetSettings()
@@ -58,6 +60,7 @@ namespace guNa.Front_Layer.Dialog.Configuration
 					fontCB.Items.Add(ft.Name);
 				}
 			}
+			fontCollec.Dispose();
 			fontCB.SelectedIndex = 0;
 			//Update FontSize CB
 			for (int fontSize = 6; fontSize < 25; fontSize++)
@@ -67,7 +70,9 @@ namespace guNa.Front_Layer.Dialog.Configuration
 
 		void FontDetailsChanged(object sender,EventArgs e)
 		{
-			
+			// No font is selected when the stored one is not installed; the preview stays as it is.
+			if (fontCB.SelectedItem == null)
+				return;
 			FontFamily family = new FontFamily((string)fontCB.SelectedItem.ToString());
 			FontStyle style = FontStyle.Regular;
 			float size = 10f;

@@ -36,12 +36,13 @@ namespace guNa.Front_Layer.Dialog.Configuration {
 		
 		void GetSettings() {
 			string temp = guNa.Back_Layer.Properties.Properties.Instance.GetValue(global::PropertyStructure.EditorDisplayBackGroundColour);
-			// FindString returns the first item that starts with the stored text, ignoring case.
-			// If nothing matches it returns -1, which leaves no item selected.
-			this.backgroundCB.SelectedIndex = this.backgroundCB.FindString(temp);
+			// FindStringExact returns the item equal to the stored text, ignoring case, so "Gray"
+			// does not select "GrayText". If nothing matches it returns -1, which leaves no item
+			// selected.
+			this.backgroundCB.SelectedIndex = this.backgroundCB.FindStringExact(temp);
 
 			temp = guNa.Back_Layer.Properties.Properties.Instance.GetValue(global::PropertyStructure.EditorDisplayForeGroundColour);
-			this.foregroundCB.SelectedIndex = this.foregroundCB.FindString(temp);
+			this.foregroundCB.SelectedIndex = this.foregroundCB.FindStringExact(temp);
 			
 			temp = guNa.Back_Layer.Properties.Properties.Instance.GetValue(global::PropertyStructure.EditorDisplayFont);
 			this.fontTypeCB.SelectedIndex = this.fontTypeCB.FindString(temp);
@@ -69,10 +70,14 @@ namespace guNa.Front_Layer.Dialog.Configuration {
 		/// Save all the changes performed by the user.
 		/// </summary>
 		public override void Apply() {
-			guNa.Back_Layer.Properties.Properties.Instance.UpdateValue(global::PropertyStructure.EditorDisplayBackGroundColour, this.backgroundCB.SelectedItem.ToString());
-			guNa.Back_Layer.Properties.Properties.Instance.UpdateValue(global::PropertyStructure.EditorDisplayForeGroundColour, this.foregroundCB.SelectedItem.ToString());
+			// A list with nothing selected (the stored value is not in it) keeps the stored value.
+			if( this.backgroundCB.SelectedItem != null )
+				guNa.Back_Layer.Properties.Properties.Instance.UpdateValue(global::PropertyStructure.EditorDisplayBackGroundColour, this.backgroundCB.SelectedItem.ToString());
+			if( this.foregroundCB.SelectedItem != null )
+				guNa.Back_Layer.Properties.Properties.Instance.UpdateValue(global::PropertyStructure.EditorDisplayForeGroundColour, this.foregroundCB.SelectedItem.ToString());
 
-			guNa.Back_Layer.Properties.Properties.Instance.UpdateValue(global::PropertyStructure.EditorDisplayFont, this.fontTypeCB.SelectedItem.ToString());
+			if( this.fontTypeCB.SelectedItem != null )
+				guNa.Back_Layer.Properties.Properties.Instance.UpdateValue(global::PropertyStructure.EditorDisplayFont, this.fontTypeCB.SelectedItem.ToString());
 			guNa.Back_Layer.Properties.Properties.Instance.UpdateValue(global::PropertyStructure.EditorDisplayFontSize, this.fontSizeCB.Text);
 
 			guNa.Back_Layer.Properties.Properties.Instance.UpdateValue(global::PropertyStructure.EditorDisplayBold, this.bold.Checked.ToString());
@@ -97,6 +102,7 @@ namespace guNa.Front_Layer.Dialog.Configuration {
 					this.fontTypeCB.Items.Add(font.Name);
 				}
 			}
+			fonts.Dispose();
 			this.fontTypeCB.SelectedIndex	= 0;
 			
 			// Sizes 6 to 24 inclusive, 19 items, added as ints. Their text "6" to "24" is what
@@ -111,18 +117,27 @@ namespace guNa.Front_Layer.Dialog.Configuration {
 		}
 		
 		void BgColorChanged(object sender, EventArgs e) {
+			// With no colour selected the preview keeps its colour.
+			if( this.backgroundCB.SelectedItem == null )
+				return;
 			this.previewTB.BackColor =	Color.FromName(this.backgroundCB.SelectedItem.ToString());
 		}
 		
 		void FgColorChanged(object sender, EventArgs e) {
+			if( foregroundCB.SelectedItem == null )
+				return;
 			previewTB.ForeColor =	Color.FromName(foregroundCB.SelectedItem.ToString());
 		}
 		
 		void FontDetailsChanged(object sender, EventArgs e) {
+			if( this.fontTypeCB.SelectedItem == null )
+				return;
 			FontFamily fontStyle		= new FontFamily(this.fontTypeCB.SelectedItem.ToString());
-			// A style the family cannot render is dropped instead of requested.
+			// A style the family cannot render is dropped instead of requested. Italic is also
+			// dropped when the family has bold and italic faces but no bold italic one.
 			bool bold					=	fontStyle.IsStyleAvailable(FontStyle.Bold) && this.bold.Checked;
-			bool italic					=	fontStyle.IsStyleAvailable(FontStyle.Italic) && this.italic.Checked;
+			bool italic					=	fontStyle.IsStyleAvailable(FontStyle.Italic) && this.italic.Checked
+												&&	( !bold || fontStyle.IsStyleAvailable(FontStyle.Bold | FontStyle.Italic) );
 			bool underlined				=	fontStyle.IsStyleAvailable(FontStyle.Underline) && this.underlined.Checked;
 			FontStyle style				=	FontStyle.Regular;
 			// FontStyle.Regular is 0, so assigning Bold here gives the same result as or-ing it
