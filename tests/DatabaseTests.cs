@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using guNa.Back_Layer.Components;
 using guNa.Front_Layer.Components;
+using guNa.Front_Layer.Dialog;
 using guNa.Middle_Layer;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
@@ -41,6 +42,14 @@ namespace guNa.Tests
 			return Ui.Field<List<guNaEditor>>(database, "editorList")[0];
 		}
 
+		/// <summary>
+		/// Sessions the test role holds open on the server, this query's own among them.
+		/// </summary>
+		public static long Sessions()
+		{
+			return (long)Ui.Scalar("select count(*) from pg_stat_activity where usename = 'guna'");
+		}
+
 		private static List<string> Column(guNaExtendedGrid grid, int column)
 		{
 			Ui.WaitFor(() => grid.GetDataTable() != null && grid.GetDataTable().Rows.Count > 0);
@@ -60,8 +69,11 @@ namespace guNa.Tests
 				Assert.Equal(DockState.DockLeftAutoHide, tables.DockState);
 
 				ToolStrip strip = Ui.Find<ToolStrip>(tables, "toolStrip1");
+				long sessions = Sessions();
+				Ui.Click(strip, "refreshToolStripBt");
 				Ui.Click(strip, "refreshToolStripBt");
 				Assert.Equal(2, tables.listBox.Items.Count);
+				Assert.Equal(sessions, Sessions());
 				Ui.Click(strip, "countToolStripBt");
 				Ui.WaitFor(() => Ui.Messages.Contains("2"));
 				Assert.Equal(new[] { "GUNA", "HR", "SALES" }, SideBar(database, "DatabaseList").listBox.Items.Cast<object>().Select(item => item.ToString()));
@@ -81,8 +93,11 @@ namespace guNa.Tests
 				Assert.Equal("CUSTOMER_ID integer", Column(Rows(database, "Definition"), 0)[0]);
 				Assert.StartsWith("Seq Scan on customers", Column(Rows(database, "Explain"), 0)[0]);
 
+				long sessions = Sessions();
 				SideBar(database, "Views").listBox.SelectedItem = "CUSTOMER_ORDERS";
 				Ui.WaitFor(() => Rows(database, "Definition").GetDataTable().Columns.Count == 2);
+				// The dynamic Definition query's own connection is closed again.
+				Assert.Equal(sessions, Sessions());
 				Assert.Equal("CUSTOMER_ORDERS", Column(Rows(database, "Definition"), 0).Single());
 				Assert.Contains("count(o.order_id)", Column(Rows(database, "Definition"), 1).Single());
 				Assert.Equal(0, Rows(database, "Explain").CurrentCount());
@@ -129,12 +144,21 @@ namespace guNa.Tests
 				// The driver's error box comes up on the window's own thread, and OK closes it.
 				Thread window = Thread.CurrentThread;
 				List<Thread> boxThreads = new List<Thread>();
-				Ui.Handler = form => { boxThreads.Add(Thread.CurrentThread); return false; };
+				List<guNaProcessMonitor> monitors = new List<guNaProcessMonitor>();
+				Ui.Handler = form =>
+				{
+					boxThreads.Add(Thread.CurrentThread);
+					if (form is guNaProcessMonitor)
+						monitors.Add((guNaProcessMonitor)form);
+					return false;
+				};
 				Ui.Messages.Clear();
 				editor.editor.Document.TextContent = "selec * from hr.employees";
 				database.RunQuery();
 				Assert.Contains("syntax error", Assert.Single(Ui.Messages));
 				Assert.All(boxThreads, thread => Assert.Same(window, thread));
+				// The closed progress dialog's clock no longer ticks.
+				Assert.False(Ui.Field<System.Windows.Forms.Timer>(Assert.Single(monitors), "Clock").Enabled);
 			});
 		}
 

@@ -392,7 +392,7 @@ namespace guNa.Middle_Layer
                                 tempdynamicquery = tempdynamicquery.Replace(":inputQuote:", inputNoQuote);
                                 if (dataGrids[i].Name.Equals("Explain"))
                                 {
-                                    this.ExplainGrid(i, query);
+                                    this.ExplainGrid(i, tempdynamicquery);
                                 }
                                 else
                                 {
@@ -439,7 +439,7 @@ namespace guNa.Middle_Layer
                                         tempdynamicquery = tempdynamicquery.Replace(":inputQuote:", inputNoQuote);
                                         if (dataGrids[i].Name.Equals("Explain"))
                                         {
-                                            this.ExplainGrid(i, query);
+                                            this.ExplainGrid(i, tempdynamicquery);
                                         }
                                         else
                                         {
@@ -527,9 +527,9 @@ namespace guNa.Middle_Layer
         private string ProcessDynamicQuery(string dynamicQuery)
         {
             string temp = null;
+            OdbcConnection dynamicConnection = new OdbcConnection(this.connectionStructure.connectionString);
             try
             {
-                OdbcConnection dynamicConnection = new OdbcConnection(this.connectionStructure.connectionString);
                 dynamicConnection.Open();
                 OdbcCommand dynamiccommand = new OdbcCommand(dynamicQuery, dynamicConnection);
                 OdbcDataReader dynamicdataReader = dynamiccommand.ExecuteReader();
@@ -545,6 +545,11 @@ namespace guNa.Middle_Layer
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message.ToString());
+            }
+            finally
+            {
+                // Closing the connection also frees its command and reader.
+                dynamicConnection.Close();
             }
             return temp;
         }
@@ -574,9 +579,10 @@ namespace guNa.Middle_Layer
         {
             // Create a Explain STATEMENT_ID
             Random r = new Random();
-            // Random.Next(100) yields 0 to 99, so the id looks like 'guna_plan42'. The quotes are
-            // part of the value so it can be dropped straight into SQL as a literal.
-            int rInt = r.Next(100);
+            // Random.Next() yields 0 to 2147483646, so the id looks like 'guna_plan42' and rows
+            // an earlier explain left in plan_table are not read with it. The quotes are part of
+            // the value so it can be dropped straight into SQL as a literal.
+            int rInt = r.Next();
             string statement_id = "'guna_plan" + rInt + "'";
             explainQuery = this.ProcessExplainQuery(explainQuery, statement_id);
             if (explainQuery != null)

@@ -231,6 +231,7 @@ namespace guNa.Front_Layer.Components
                     break;
                 }
             }
+            savedialog.Dispose();
         }
 
         private void Count()

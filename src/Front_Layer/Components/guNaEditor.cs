@@ -130,6 +130,8 @@ namespace guNa.Front_Layer.Components
 				if (bold == "True") fs = FontStyle.Bold;
 				if (italic == "True") fs|=FontStyle.Italic;
 				if (underline == "True") fs|=FontStyle.Underline;
+				// A style the family cannot render falls back to Regular, which every listed font has.
+				if (!ff.IsStyleAvailable(fs)) fs = FontStyle.Regular;
 				
 				// Falls back to 10 when the size is not a number, and never goes below 6, so "4"
 				// becomes 6.
@@ -169,7 +171,7 @@ namespace guNa.Front_Layer.Components
                     int totalLines = editor.Document.TotalNumberOfLines;
                     if(!TextUtilities.IsEmptyLine(editor.Document, caretLine)) {
                         // Walks down to the first empty line after the block. "end" is exclusive.
-                        while(!TextUtilities.IsEmptyLine(editor.Document, caretLine) && caretLine < totalLines)
+                        while(caretLine < totalLines && !TextUtilities.IsEmptyLine(editor.Document, caretLine))
                         	caretLine++;
                         int end = caretLine;
                         caretLine--;
@@ -336,6 +338,7 @@ namespace guNa.Front_Layer.Components
 				{
 					MessageBox.Show(ex.Message);
 				}
+				fd.Dispose();
 			}
 			else
 			{

@@ -41,9 +41,9 @@ namespace guNa.Front_Layer.Components
         public void Fill()
         {
             Cursor originalCursor = Cursor;
-            Cursor = Cursors.WaitCursor;
             if ((databaseObject != null) && (connectionStructure != null))
             {
+                Cursor = Cursors.WaitCursor;
                 bool isDynamic = false;
                 try
                 {
@@ -65,6 +65,8 @@ namespace guNa.Front_Layer.Components
                     {
                         try
                         {
+                            // Rows the main query listed before it failed are dropped first.
+                            listBox.Items.Clear();
                             Populate(alternativeQuery, isDynamic);
                             Cursor = originalCursor;
                         }
@@ -84,20 +86,22 @@ namespace guNa.Front_Layer.Components
             // text.
             string temp1 = query.Replace(":database:", connectionStructure.database);
             string temp2 = temp1.Replace(":username:", connectionStructure.userName);
-            var conn = new System.Data.Odbc.OdbcConnection(connectionStructure.connectionString);
-            if (conn.State != System.Data.ConnectionState.Open)
+            using (var conn = new System.Data.Odbc.OdbcConnection(connectionStructure.connectionString))
+            using (var cmd = new System.Data.Odbc.OdbcCommand(temp2, conn))
             {
-                conn.Open();
+                if (conn.State != System.Data.ConnectionState.Open)
+                {
+                    conn.Open();
+                }
+                var dataReader = cmd.ExecuteReader();
+                while (dataReader.Read())
+                {
+                    // Only the first column of each row is listed; the designer sets Sorted, so items
+                    // appear sorted rather than in query order.
+                    listBox.Items.Add(dataReader[0]);
+                }
+                dataReader.Close();
             }
-            var cmd = new System.Data.Odbc.OdbcCommand(temp2, conn);
-            var dataReader = cmd.ExecuteReader();
-            while (dataReader.Read())
-            {
-                // Only the first column of each row is listed; the designer sets Sorted, so items
-                // appear sorted rather than in query order.
-                listBox.Items.Add(dataReader[0]);
-            }
-            dataReader.Close();
         }
 
         public void SetDatabaseObject(DatabaseObject dbObject)
