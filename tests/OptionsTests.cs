@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,17 +14,35 @@ namespace guNa.Tests
 	public class OptionsTests : GuiTest
 	{
 		/// <summary>
-		/// Tools > Options in a started main window; the dialog types font size 30 on the Editor
-		/// General page and sets Show EOL Markers on the Editor Behaviour page, then the named
-		/// buttons are pressed in turn.
+		/// Tools > Options in a started main window, where the open dialog is handed to answer.
 		/// </summary>
-		private static void ChangeOptions(bool showEol, params string[] buttons)
+		private static void OpenOptions(Action<guNaOptions> answer)
 		{
 			Ui.Handler = form =>
 			{
 				guNaOptions options = form as guNaOptions;
 				if (options == null)
 					return false;
+				answer(options);
+				return true;
+			};
+			Ui.Run(() =>
+			{
+				MainController main = Ui.Start("Unknown");
+				ToolStripMenuItem tools = (ToolStripMenuItem)main.MainMenuStrip.Items[3];
+				tools.DropDownItems["optionsMenuItem"].PerformClick();
+				Ui.Dispose(main);
+			});
+		}
+
+		/// <summary>
+		/// The options dialog types font size 30 on the Editor General page and sets Show EOL
+		/// Markers on the Editor Behaviour page, then the named buttons are pressed in turn.
+		/// </summary>
+		private static void ChangeOptions(bool showEol, params string[] buttons)
+		{
+			OpenOptions(options =>
+			{
 				TreeView tree = Ui.Find<TreeView>(options, "optionsTV");
 				Assert.Equal(new[] { "Editor", "Data Grid", "Debug" }, tree.Nodes.Cast<TreeNode>().Select(node => node.Text));
 				tree.SelectedNode = tree.Nodes[0].Nodes[0];
@@ -34,14 +53,6 @@ namespace guNa.Tests
 				eol.Checked = showEol;
 				foreach (string button in buttons)
 					Ui.Find<Button>(options, button).PerformClick();
-				return true;
-			};
-			Ui.Run(() =>
-			{
-				MainController main = Ui.Start("Unknown");
-				ToolStripMenuItem tools = (ToolStripMenuItem)main.MainMenuStrip.Items[3];
-				tools.DropDownItems["optionsMenuItem"].PerformClick();
-				Ui.Dispose(main);
 			});
 		}
 
@@ -78,24 +89,13 @@ namespace guNa.Tests
 		{
 			File.WriteAllText("xml/guNaConfiguration.xml", File.ReadAllText("xml/guNaConfiguration.xml")
 				.Replace("DejaVu Sans", "No Such Font").Replace("\"White\"", "\"NoSuchColour\"").Replace("dd-MMM-yyyy HH:mm:ss", "dd.MM.yyyy"));
-			Ui.Handler = form =>
+			Ui.Run(Ui.ReloadSettings);
+			OpenOptions(options =>
 			{
-				guNaOptions options = form as guNaOptions;
-				if (options == null)
-					return false;
 				TreeView tree = Ui.Find<TreeView>(options, "optionsTV");
 				tree.SelectedNode = tree.Nodes[1].Nodes[1];
 				Ui.Find<TextBox>(options, "nullTB").Text = "<null>";
 				Ui.Find<Button>(options, "okBt").PerformClick();
-				return true;
-			};
-			Ui.Run(() =>
-			{
-				Ui.ReloadSettings();
-				MainController main = Ui.Start("Unknown");
-				ToolStripMenuItem tools = (ToolStripMenuItem)main.MainMenuStrip.Items[3];
-				tools.DropDownItems["optionsMenuItem"].PerformClick();
-				Ui.Dispose(main);
 			});
 			Assert.Equal(new[] { "Configuration Settings Updated" }, Ui.Messages);
 			Assert.Equal("No Such Font Mono", Stored("Editor/Display/Font"));
