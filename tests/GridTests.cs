@@ -29,7 +29,11 @@ namespace guNa.Tests
 
 		private static void ClickHeader(guNaExtendedGrid rows, int column)
 		{
-			Ui.WaitFor(() => rows.GetCellBounds(0, column).Width > 0);
+			// The grid's auto-hide pane may have slid in while the progress dialog had the focus;
+			// it is slid out again, as a user sees it when clicking.
+			DockContent pane = (DockContent)rows.FindForm();
+			pane.DockPanel.ActiveAutoHideContent = pane;
+			Ui.WaitFor(() => rows.Height > 2 && rows.GetCellBounds(0, column).Width > 0);
 			System.Drawing.Rectangle cell = rows.GetCellBounds(0, column);
 			MethodInfo mouseDown = typeof(guNaExtendedGrid).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
 			mouseDown.Invoke(rows, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.Left + 5, cell.Top - 5, 0) });
