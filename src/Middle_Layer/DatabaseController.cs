@@ -197,7 +197,7 @@ namespace guNa.Middle_Layer
             {
                 // The first exception aborts the remaining loading steps and is shown as a
                 // message.
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -210,7 +210,7 @@ namespace guNa.Middle_Layer
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -358,7 +358,7 @@ namespace guNa.Middle_Layer
                 {
                     // Placeholders are replaced textually. On this path the user name is
                     // upper-cased, while the alternate and dynamic paths insert it as stored.
-                    query = tempQuery.Replace(":database:", this.connectionStructure.database.ToString());
+                    query = tempQuery.Replace(":database:", this.connectionStructure.database);
                     query = query.Replace(":username:", this.connectionStructure.userName.ToUpper());
                     query = query.Replace(":input:", selectedValue);
                     try
@@ -450,7 +450,7 @@ namespace guNa.Middle_Layer
                             }
                             catch (Exception ex)
                             {
-                                MessageBox.Show(ex.Message.ToString());
+                                MessageBox.Show(ex.Message);
                             }
                         }
                     }
@@ -488,7 +488,7 @@ namespace guNa.Middle_Layer
                         }
                         catch (Exception ex)
                         {
-                            MessageBox.Show(ex.Message.ToString());
+                            MessageBox.Show(ex.Message);
                         }
                     }
                     else
@@ -544,7 +544,7 @@ namespace guNa.Middle_Layer
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
             finally
             {

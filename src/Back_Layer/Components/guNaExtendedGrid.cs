@@ -166,7 +166,7 @@ namespace guNa.Back_Layer.Components
 			}
 			catch(Exception nwn_e)
 			{
-				System.Windows.Forms.MessageBox.Show(nwn_e.Message.ToString());
+				System.Windows.Forms.MessageBox.Show(nwn_e.Message);
 			}
 		}
 		
@@ -351,12 +351,12 @@ namespace guNa.Back_Layer.Components
 			}
 			catch(OdbcException odbcE)
 			{
-				uiContext.Send(delegate { System.Windows.Forms.MessageBox.Show(odbcE.Message.ToString()); }, null);
+				uiContext.Send(delegate { System.Windows.Forms.MessageBox.Show(odbcE.Message); }, null);
 				return 0;
 			}
 			catch(Exception ex)
 			{
-				uiContext.Send(delegate { System.Windows.Forms.MessageBox.Show(ex.Message.ToString()); }, null);
+				uiContext.Send(delegate { System.Windows.Forms.MessageBox.Show(ex.Message); }, null);
 				return 0;
 			}
 			return 1;
@@ -383,12 +383,12 @@ namespace guNa.Back_Layer.Components
 			}
 			catch(OdbcException odbcE)
 			{
-				uiContext.Send(delegate { System.Windows.Forms.MessageBox.Show(odbcE.Message.ToString()); }, null);
+				uiContext.Send(delegate { System.Windows.Forms.MessageBox.Show(odbcE.Message); }, null);
 				return 0;
 			}
 			catch(Exception ex)
 			{
-				uiContext.Send(delegate { System.Windows.Forms.MessageBox.Show(ex.Message.ToString()); }, null);
+				uiContext.Send(delegate { System.Windows.Forms.MessageBox.Show(ex.Message); }, null);
 				return 0;
 			}
 			return 1;
@@ -635,7 +635,7 @@ namespace guNa.Back_Layer.Components
 		}
 		public int CurrentCount()
 		{
-			if ( (DataTable)this.DataSource != null)
+			if (this.DataSource != null)
 			{
 				return ((DataTable)this.DataSource).Rows.Count;
 			}
@@ -674,7 +674,7 @@ namespace guNa.Back_Layer.Components
 		}
 		public void DataFilter()
 		{
-			if ( (DataTable) this.DataSource != null && ((DataTable)this.DataSource).Rows.Count > 0)
+			if (this.DataSource != null && ((DataTable)this.DataSource).Rows.Count > 0)
 			{
 				guNa.Front_Layer.Dialog.guNaDataFilter aDataFilter= new guNa.Front_Layer.Dialog.guNaDataFilter(query);
 				aDataFilter.SetSourceColumns(((DataTable)this.DataSource).Columns);
@@ -732,7 +732,7 @@ namespace guNa.Back_Layer.Components
 			{
 				
 			}
-			this.Font = new Font(fontF, (float)fontSizeF, fontS);
+			this.Font = new Font(fontF, fontSizeF, fontS);
 		}
 		public void ScrollTo(int rowNumber)
 		{

@@ -53,7 +53,7 @@ namespace guNa.Back_Layer.Connection
 					}
 					catch(XmlException xmle)
 					{
-						MessageBox.Show(xmle.Message.ToString());
+						MessageBox.Show(xmle.Message);
 					}
 				}
 				
@@ -93,7 +93,7 @@ namespace guNa.Back_Layer.Connection
 			{
 				if (item.NodeType == XmlNodeType.Element)
 				{
-					row[ctr] = item.Attributes[0].Value.ToString();
+					row[ctr] = item.Attributes[0].Value;
 					ctr ++;
 				}
 			}

@@ -52,21 +52,21 @@ namespace guNa.Back_Layer.Database
 		{
 			DatabaseObjectDetails DBObject = new DatabaseObjectDetails();
 			bool found = false;
-			DBObject.outputObject = inXmlTag.Name.ToString();
+			DBObject.outputObject = inXmlTag.Name;
 			if (inXmlTag.HasChildNodes)
 			{
 				foreach (XmlNode childNode in inXmlTag.SelectNodes("Query"))
 				{
-					string firstAttribute = childNode.Attributes[0].Name.ToString(), secondAttribute = childNode.Attributes[1].Name.ToString();
+					string firstAttribute = childNode.Attributes[0].Name, secondAttribute = childNode.Attributes[1].Name;
 					if (firstAttribute.Equals("type") || firstAttribute.Equals("type"))
 					{
-						DBObject.queryType = childNode.Attributes["type"].Value.ToString();			
+						DBObject.queryType = childNode.Attributes["type"].Value;			
 					}
 					if (secondAttribute.Equals("dynamic") || secondAttribute.Equals("dynamic"))
 					{
 						DBObject.isQueryDynamic = childNode.Attributes["dynamic"].Value.Equals("Yes");			
 					}
-					DBObject.queryString = childNode.InnerText.ToString();
+					DBObject.queryString = childNode.InnerText;
 					DBObject.queryString = DBObject.queryString.Replace("\t", "");
 					DBObject.queryString = DBObject.queryString.Replace("\r", "");
 					DBObject.queryString = DBObject.queryString.Replace("\n", "");

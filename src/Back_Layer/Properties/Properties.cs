@@ -117,11 +117,11 @@ namespace guNa.Back_Layer.Properties
             }
             catch (FileNotFoundException exc)
             {
-                MessageBox.Show(exc.FileName.ToString(), exc.Message.ToString() + " Error Updating Configuration ");
+                MessageBox.Show(exc.FileName, exc.Message + " Error Updating Configuration ");
             }
             catch (System.Exception ex)
             {
-                MessageBox.Show("Configuration file seems to be corrupt for field " + ex.Message.ToString() + " : Error Updating Configuration");
+                MessageBox.Show("Configuration file seems to be corrupt for field " + ex.Message + " : Error Updating Configuration");
             }
         }
 
@@ -142,7 +142,7 @@ namespace guNa.Back_Layer.Properties
             {
                 // The default file must replace any partial user values already added. AddKey
                 // ignores duplicates, so without the clear, stale user values would survive.
-                MessageBox.Show(exc.FileName.ToString(), exc.Message.ToString() + " Using Default Configuration " );
+                MessageBox.Show(exc.FileName, exc.Message + " Using Default Configuration " );
                 try
                 {
                     confList.Clear();
@@ -152,7 +152,7 @@ namespace guNa.Back_Layer.Properties
                 }
                 catch (System.Exception ex)
                 {
-                    MessageBox.Show("Configuration file seems to be corrupt for field " + ex.Message.ToString() + " Something is wrong");
+                    MessageBox.Show("Configuration file seems to be corrupt for field " + ex.Message + " Something is wrong");
                     // Leaves nothing half-loaded, so callers see either a full set of settings or
                     // none.
                     confList.Clear();
@@ -162,7 +162,7 @@ namespace guNa.Back_Layer.Properties
             {
                 // Reached when a required element is absent. The Fetch methods throw with the
                 // XPath as the message, which is why it is shown as the field name.
-                MessageBox.Show("Configuration file seems to be corrupt for field " + ex.Message.ToString() + " : using Default configuration");
+                MessageBox.Show("Configuration file seems to be corrupt for field " + ex.Message + " : using Default configuration");
                 try
                 {
                     confList.Clear();
@@ -172,7 +172,7 @@ namespace guNa.Back_Layer.Properties
                 }
                 catch (System.Exception exd)
                 {
-                    MessageBox.Show("Configuration file seems to be corrupt for field " + exd.Message.ToString() + " Something is wrong");
+                    MessageBox.Show("Configuration file seems to be corrupt for field " + exd.Message + " Something is wrong");
                     confList.Clear();
                 }
             }

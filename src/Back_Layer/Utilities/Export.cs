@@ -42,7 +42,7 @@ namespace guNa.Back_Layer.Utilities
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -96,7 +96,7 @@ namespace guNa.Back_Layer.Utilities
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -126,7 +126,7 @@ namespace guNa.Back_Layer.Utilities
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -152,7 +152,7 @@ namespace guNa.Back_Layer.Utilities
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 				return null;
 			}
 		}

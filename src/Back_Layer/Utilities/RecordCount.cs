@@ -80,7 +80,7 @@ namespace guNa.Back_Layer.Utilities
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -173,12 +173,12 @@ namespace guNa.Back_Layer.Utilities
             {
                 // Errors are shown here and passed on, so the worker completes with the error
                 // and no count is stored.
-                uiContext.Send(delegate { MessageBox.Show(exc.Message.ToString()); }, null);
+                uiContext.Send(delegate { MessageBox.Show(exc.Message); }, null);
                 throw;
             }
             catch (System.Exception ex)
             {
-                uiContext.Send(delegate { MessageBox.Show(ex.Message.ToString()); }, null);
+                uiContext.Send(delegate { MessageBox.Show(ex.Message); }, null);
                 throw;
             }
         }

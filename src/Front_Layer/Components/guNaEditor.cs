@@ -71,7 +71,7 @@ namespace guNa.Front_Layer.Components
 			}
 			catch(Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 			}
 		}
 		
@@ -161,8 +161,7 @@ namespace guNa.Front_Layer.Components
 		{
 			// guess what the user wants to Execute or Analyse
                 if(editor.ActiveTextAreaControl.SelectionManager.SelectedText.Length > 0 ) {
-					// SelectedText is already a string, so ToString returns the same text.
-					return editor.ActiveTextAreaControl.SelectionManager.SelectedText.ToString();                
+					return editor.ActiveTextAreaControl.SelectionManager.SelectedText;                
                 }
                 else {
                     // check if the current line is empty or broken

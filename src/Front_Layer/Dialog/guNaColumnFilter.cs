@@ -42,7 +42,7 @@ namespace guNa.Front_Layer.Dialog
             {
                 foreach (DataColumn clm in columnCollection)
                 {
-                    selectColumnCB.Items.Add(clm.ColumnName.ToString());
+                    selectColumnCB.Items.Add(clm.ColumnName);
                 }
                 SelectAllBtClick(null, null);
 

@@ -24,7 +24,7 @@ namespace guNa.Front_Layer.Dialog
 		{
 			// If the folder browser is dismissed, the box keeps what it held.
 			if (this.folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
-				this.filePathTB.Text = this.folderBrowserDialog.SelectedPath.ToString();
+				this.filePathTB.Text = this.folderBrowserDialog.SelectedPath;
 		}
 		
 		void OkBtClick(object sender, EventArgs e)

@@ -73,7 +73,7 @@ namespace guNa.Front_Layer.Dialog.Configuration
 			// No font is selected when the stored one is not installed; the preview stays as it is.
 			if (fontCB.SelectedItem == null)
 				return;
-			FontFamily family = new FontFamily((string)fontCB.SelectedItem.ToString());
+			FontFamily family = new FontFamily(fontCB.SelectedItem.ToString());
 			FontStyle style = FontStyle.Regular;
 			float size = 10f;
 			try
