@@ -221,7 +221,6 @@ namespace guNa.Middle_Layer
             dockPanel.SuspendLayout(true);
             
             guNaListBox gl = new guNaListBox(name);
-            gl = new guNaListBox(name);
             gl.ShowHint = WeifenLuo.WinFormsUI.Docking.DockState.DockLeftAutoHide;
             gl.SetDatabaseObject(this.databaseObject);
             gl.SetConnectionObject(this.connectionStructure);
@@ -582,8 +581,7 @@ namespace guNa.Middle_Layer
             // Random.Next() yields 0 to 2147483646, so the id looks like 'guna_plan42' and rows
             // an earlier explain left in plan_table are not read with it. The quotes are part of
             // the value so it can be dropped straight into SQL as a literal.
-            int rInt = r.Next();
-            string statement_id = "'guna_plan" + rInt + "'";
+            string statement_id = "'guna_plan" + r.Next() + "'";
             explainQuery = this.ProcessExplainQuery(explainQuery, statement_id);
             if (explainQuery != null)
             {

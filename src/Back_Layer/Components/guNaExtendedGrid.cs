@@ -434,8 +434,7 @@ namespace guNa.Back_Layer.Components
 				resultTable.Rows.Add(row);
 				if (this.Name.Equals("Records"))
 				{
-					string s1 = "Processiong Record: " + resultTable.Rows.Count.ToString();
-					guNa.Front_Layer.Components.guNaStatusBar.Instance.UpdateStatusBarMessage(s1);
+					guNa.Front_Layer.Components.guNaStatusBar.Instance.UpdateStatusBarMessage("Processiong Record: " + resultTable.Rows.Count.ToString());
 					
 				}
 				if (count > target)
@@ -448,16 +447,14 @@ namespace guNa.Back_Layer.Components
 				this.isEOD = true;
 				if (this.Name.Equals("Records"))
 				{
-					string s1 = "Total Record Fetched: " + resultTable.Rows.Count.ToString();
-					guNa.Front_Layer.Components.guNaStatusBar.Instance.UpdateStatusBarMessage(s1);
+					guNa.Front_Layer.Components.guNaStatusBar.Instance.UpdateStatusBarMessage("Total Record Fetched: " + resultTable.Rows.Count.ToString());
 				}
 			}
 			else
 			{
 				if (this.Name.Equals("Records"))
 				{
-					string s1 = "Records Fetched: " + resultTable.Rows.Count.ToString() + "{More Rows Exists}";
-					guNa.Front_Layer.Components.guNaStatusBar.Instance.UpdateStatusBarMessage(s1);
+					guNa.Front_Layer.Components.guNaStatusBar.Instance.UpdateStatusBarMessage("Records Fetched: " + resultTable.Rows.Count.ToString() + "{More Rows Exists}");
 				}
 			}
 			return resultTable;
@@ -493,8 +490,7 @@ namespace guNa.Back_Layer.Components
 				dataTable.Rows.Add(row);
 				if (this.Name.Equals("Records"))
 				{
-					string s1 = "Processiong Record: " + dataTable.Rows.Count.ToString();
-					guNa.Front_Layer.Components.guNaStatusBar.Instance.UpdateStatusBarMessage(s1);
+					guNa.Front_Layer.Components.guNaStatusBar.Instance.UpdateStatusBarMessage("Processiong Record: " + dataTable.Rows.Count.ToString());
 					
 				}
 				if (count > target)
@@ -508,8 +504,7 @@ namespace guNa.Back_Layer.Components
 				this.isEOD = true;
 				if (this.Name.Equals("Records"))
 				{
-					string s1 = "Total Records Fetched: " + dataTable.Rows.Count.ToString();
-					guNa.Front_Layer.Components.guNaStatusBar.Instance.UpdateStatusBarMessage(s1);
+					guNa.Front_Layer.Components.guNaStatusBar.Instance.UpdateStatusBarMessage("Total Records Fetched: " + dataTable.Rows.Count.ToString());
 				}
 
 			}
@@ -517,8 +512,7 @@ namespace guNa.Back_Layer.Components
 			{
 				if (this.Name.Equals("Records"))
 				{
-					string s1 = "Records Fetched: " + dataTable.Rows.Count.ToString() + "{More Rows Exists}";
-					guNa.Front_Layer.Components.guNaStatusBar.Instance.UpdateStatusBarMessage(s1);
+					guNa.Front_Layer.Components.guNaStatusBar.Instance.UpdateStatusBarMessage("Records Fetched: " + dataTable.Rows.Count.ToString() + "{More Rows Exists}");
 				}
 			}		
 			
@@ -609,8 +603,7 @@ namespace guNa.Back_Layer.Components
 					Graphics canvas = this.CreateGraphics(); 
 					long maxwidth = (long) Math.Ceiling(canvas.MeasureString(column.ColumnName, this.Font).Width);
 					canvas.Dispose();
-					int temp = Convert.ToInt32(maxwidth);
-					aColumn.Width = temp;
+					aColumn.Width = Convert.ToInt32(maxwidth);
 				}
 				string value1 = guNa.Back_Layer.Properties.Properties.Instance.GetValue(PropertyStructure.DataGridBehaviourNullValue);
 				if (value1 != null)

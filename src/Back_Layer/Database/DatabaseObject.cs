@@ -58,11 +58,11 @@ namespace guNa.Back_Layer.Database
 				foreach (XmlNode childNode in inXmlTag.SelectNodes("Query"))
 				{
 					string firstAttribute = childNode.Attributes[0].Name, secondAttribute = childNode.Attributes[1].Name;
-					if (firstAttribute.Equals("type") || firstAttribute.Equals("type"))
+					if (firstAttribute.Equals("type"))
 					{
 						DBObject.queryType = childNode.Attributes["type"].Value;			
 					}
-					if (secondAttribute.Equals("dynamic") || secondAttribute.Equals("dynamic"))
+					if (secondAttribute.Equals("dynamic"))
 					{
 						DBObject.isQueryDynamic = childNode.Attributes["dynamic"].Value.Equals("Yes");			
 					}

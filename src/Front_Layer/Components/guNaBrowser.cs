@@ -20,12 +20,9 @@ namespace guNa.Front_Layer.Components
 		public guNaBrowser()
 		{
 			InitializeComponent();
-			this.RightToLeftLayout	= this.RightToLeftLayout;
-
 			this.TopLevel			= false;
 			this.Text				= "Web Browser";
-			string strFilename = "icon/Tab.ico";
-			this.Icon = new System.Drawing.Icon(strFilename);
+			this.Icon = new System.Drawing.Icon("icon/Tab.ico");
 		}
 		
 		/// <summary>

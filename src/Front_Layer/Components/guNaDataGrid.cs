@@ -28,14 +28,12 @@ namespace guNa.Front_Layer.Components
             // Added after InitializeComponent, so the grid follows the designer's tool strip in
             // the Controls collection; Fill docking then takes the space left by the strip.
             Controls.Add(extendedGrid);
-            RightToLeftLayout = RightToLeftLayout;
             // Set to false so the panel can be hosted inside the dock panel instead of as its own
             // window.
             TopLevel = false;
             Text = "guNa Grid";
             CloseButton = false;
-            string tabIconPath = "icon/Tab.ico";
-            Icon = new Icon(tabIconPath);
+            Icon = new Icon("icon/Tab.ico");
             refreshToolStripBt.Click += RefreshToolStripBtClick;
             countToolStripBt.Click += CountToolStripBtClick;
             saveToolStripBt.Click += SaveToolStripBtClick;

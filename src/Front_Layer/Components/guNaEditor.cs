@@ -51,8 +51,7 @@ namespace guNa.Front_Layer.Components
 			Dirty = true;
 			String path = Path.GetDirectoryName(Application.ExecutablePath);
 			path += "/xml";
-			string iconPath = "icon/file.ico";
-			this.Icon = new System.Drawing.Icon(iconPath);
+			this.Icon = new System.Drawing.Icon("icon/file.ico");
 			try
 			{
 				// The provider must be registered before FindHighlighter, otherwise "SQL" is not
@@ -204,8 +203,7 @@ namespace guNa.Front_Layer.Components
 		
 		void ExplainPlanToolStripMenuItemClick(object sender, EventArgs e)
 		{
-			String query = ParseQuery();
-			dbcontroller.ExplainQuery(query);
+			dbcontroller.ExplainQuery(ParseQuery());
 		}
 		#endregion
 		
@@ -322,8 +320,7 @@ namespace guNa.Front_Layer.Components
 				{
 					if (fd.ShowDialog() == DialogResult.OK)
 					{
-						string fileName = null;
-						fileName = fd.FileName;
+						string fileName = fd.FileName;
 						// Dirty is cleared only after SaveFile returns. If writing throws, the
 						// next Save asks for a name again.
 						editor.SaveFile(fileName);
@@ -354,8 +351,7 @@ namespace guNa.Front_Layer.Components
 			{
 				if (fd.ShowDialog() == DialogResult.OK)
 				{
-					string fileName = null;
-					fileName = fd.FileName;
+					string fileName = fd.FileName;
 					editor.LoadFile(fileName);
 					editor.FileName = fileName;
 					// After a successful open, Save writes back to the opened file without a

@@ -23,14 +23,12 @@ namespace guNa.Front_Layer.Components
         public guNaListBox(string name)
         {
             InitializeComponent();
-            RightToLeftLayout = RightToLeftLayout;
             CloseButton = false;
             TopLevel = false;
             Text = name;
             Name = name;
             listBox.Name = name;
-            string tabIconPath = "icon/Tab.ico";
-            Icon = new Icon(tabIconPath);
+            Icon = new Icon("icon/Tab.ico");
         }
 
         /// <summary>
@@ -84,10 +82,9 @@ namespace guNa.Front_Layer.Components
         {
             // Placeholders are plain text swaps, so values with quotes go straight into the SQL
             // text.
-            string temp1 = query.Replace(":database:", connectionStructure.database);
-            string temp2 = temp1.Replace(":username:", connectionStructure.userName);
+            string filledQuery = query.Replace(":database:", connectionStructure.database).Replace(":username:", connectionStructure.userName);
             using (var conn = new System.Data.Odbc.OdbcConnection(connectionStructure.connectionString))
-            using (var cmd = new System.Data.Odbc.OdbcCommand(temp2, conn))
+            using (var cmd = new System.Data.Odbc.OdbcCommand(filledQuery, conn))
             {
                 if (conn.State != System.Data.ConnectionState.Open)
                 {
