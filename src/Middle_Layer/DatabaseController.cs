@@ -346,7 +346,7 @@ namespace guNa.Middle_Layer
             bool isDynamicQuery = false;
             string tempQuery = null;
             string query = null;
-            string inputNoQuote = null;
+            string inputQuote = null;
 
             for (int i = 0; i < dataGrids.Count; i++)
             {
@@ -387,8 +387,8 @@ namespace guNa.Middle_Layer
 
                                 // Builds a quoted literal with embedded quotes doubled, so O'Brien
                                 // becomes 'O''Brien'. A null selection gives ''.
-                                inputNoQuote = "'" + (selectedValue == null ? null : selectedValue.Replace("'", "''")) + "'";
-                                tempdynamicquery = tempdynamicquery.Replace(":inputQuote:", inputNoQuote);
+                                inputQuote = "'" + (selectedValue == null ? null : selectedValue.Replace("'", "''")) + "'";
+                                tempdynamicquery = tempdynamicquery.Replace(":inputQuote:", inputQuote);
                                 if (dataGrids[i].Name.Equals("Explain"))
                                 {
                                     this.ExplainGrid(i, tempdynamicquery);
@@ -434,8 +434,8 @@ namespace guNa.Middle_Layer
                                         tempdynamicquery = tempdynamicquery.Replace(":username:", this.connectionStructure.userName);
                                         tempdynamicquery = tempdynamicquery.Replace(":input:", selectedValue);
 
-                                        inputNoQuote = "'" + (selectedValue == null ? null : selectedValue.Replace("'", "''")) + "'";
-                                        tempdynamicquery = tempdynamicquery.Replace(":inputQuote:", inputNoQuote);
+                                        inputQuote = "'" + (selectedValue == null ? null : selectedValue.Replace("'", "''")) + "'";
+                                        tempdynamicquery = tempdynamicquery.Replace(":inputQuote:", inputQuote);
                                         if (dataGrids[i].Name.Equals("Explain"))
                                         {
                                             this.ExplainGrid(i, tempdynamicquery);
@@ -479,8 +479,8 @@ namespace guNa.Middle_Layer
                                     tempdynamicquery = tempdynamicquery.Replace(":username:", this.connectionStructure.userName);
                                     tempdynamicquery = tempdynamicquery.Replace(":input:", selectedValue);
 
-                                    inputNoQuote = "'" + (selectedValue == null ? null : selectedValue.Replace("'", "''")) + "'";
-                                    tempdynamicquery = tempdynamicquery.Replace(":inputQuote:", inputNoQuote);
+                                    inputQuote = "'" + (selectedValue == null ? null : selectedValue.Replace("'", "''")) + "'";
+                                    tempdynamicquery = tempdynamicquery.Replace(":inputQuote:", inputQuote);
                                     dataGrids[i].Fill(tempdynamicquery);
                                 }
                             }
@@ -525,7 +525,7 @@ namespace guNa.Middle_Layer
 
         private string ProcessDynamicQuery(string dynamicQuery)
         {
-            string temp = null;
+            string result = null;
             OdbcConnection dynamicConnection = new OdbcConnection(this.connectionStructure.connectionString);
             try
             {
@@ -537,7 +537,7 @@ namespace guNa.Middle_Layer
                     // Only the first column of the last row read survives. The result is null when
                     // there are no rows or when the query fails; the failure is reported in a
                     // message box.
-                    temp = dynamicdataReader[0].ToString();
+                    result = dynamicdataReader[0].ToString();
                 }
 
             }
@@ -550,7 +550,7 @@ namespace guNa.Middle_Layer
                 // Closing the connection also frees its command and reader.
                 dynamicConnection.Close();
             }
-            return temp;
+            return result;
         }
 
         public void ExplainQuery(string explainQuery)

@@ -164,9 +164,9 @@ namespace guNa.Back_Layer.Components
 					connectionHandle = new OdbcConnection(connectionStructure.connectionString);
 				}
 			}
-			catch(Exception nwn_e)
+			catch(Exception ex)
 			{
-				System.Windows.Forms.MessageBox.Show(nwn_e.Message);
+				System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
 		}
 		
@@ -605,10 +605,10 @@ namespace guNa.Back_Layer.Components
 					canvas.Dispose();
 					aColumn.Width = Convert.ToInt32(maxwidth);
 				}
-				string value1 = guNa.Back_Layer.Properties.Properties.Instance.GetValue(PropertyStructure.DataGridBehaviourNullValue);
-				if (value1 != null)
+				string nullValue = guNa.Back_Layer.Properties.Properties.Instance.GetValue(PropertyStructure.DataGridBehaviourNullValue);
+				if (nullValue != null)
 				{
-					aColumn.NullText = value1;
+					aColumn.NullText = nullValue;
 				}
 				ts1.GridColumnStyles.Add(aColumn);
 				
@@ -708,8 +708,8 @@ namespace guNa.Back_Layer.Components
 		private void UpdateProperty()
 		{
 			string fontValue, fontSize;
-			fontValue = guNa.Back_Layer.Properties.Properties.Instance.GetValue(PropertyStructure.DataGridGeneralDateFont);
-			fontSize = guNa.Back_Layer.Properties.Properties.Instance.GetValue(PropertyStructure.DataGridGeneralDateFontSize);
+			fontValue = guNa.Back_Layer.Properties.Properties.Instance.GetValue(PropertyStructure.DataGridGeneralFont);
+			fontSize = guNa.Back_Layer.Properties.Properties.Instance.GetValue(PropertyStructure.DataGridGeneralFontSize);
 			if (fontValue == null || fontSize == null)
 			{
 				return;

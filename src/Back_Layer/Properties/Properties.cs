@@ -31,8 +31,8 @@ public static class PropertyStructure
     public static string EditorBehaviourShowTabs = "Configuration/Editor/Behaviour/ShowTabs";
     public static string EditorBehaviourAutoInsertBraces = "Configuration/Editor/Behaviour/AutoInsertBraces";
     
-    public static string DataGridGeneralDateFont = "Configuration/DataGrid/General/Font";
-    public static string DataGridGeneralDateFontSize = "Configuration/DataGrid/General/FontSize";
+    public static string DataGridGeneralFont = "Configuration/DataGrid/General/Font";
+    public static string DataGridGeneralFontSize = "Configuration/DataGrid/General/FontSize";
 
     public static string DataGridBehaviourNumberOfRecords = "Configuration/DataGrid/Behaviour/NumberOfRecords";
     public static string DataGridBehaviourScrollNumberOfRecords = "Configuration/DataGrid/Behaviour/ScrollNumberOfRecords";
@@ -205,7 +205,7 @@ namespace guNa.Back_Layer.Properties
             FetchEditorHighLight(xmlController);
             FetchDebug(xmlController);
             FetchDataGridGeneral(xmlController);
-            FetchDataGridBehvaiour(xmlController);
+            FetchDataGridBehaviour(xmlController);
         }
 
         /// <summary>
@@ -341,20 +341,20 @@ namespace guNa.Back_Layer.Properties
 
         private void FetchDataGridGeneral(XmlController xmlController)
         {
-            string value = xmlController.GetElement(PropertyStructure.DataGridGeneralDateFont);
+            string value = xmlController.GetElement(PropertyStructure.DataGridGeneralFont);
             if (value != null)
-                AddKey(PropertyStructure.DataGridGeneralDateFont, value);
+                AddKey(PropertyStructure.DataGridGeneralFont, value);
             else
-                throw new System.Exception(PropertyStructure.DataGridGeneralDateFont);
+                throw new System.Exception(PropertyStructure.DataGridGeneralFont);
 
-            value = xmlController.GetElement(PropertyStructure.DataGridGeneralDateFontSize);
+            value = xmlController.GetElement(PropertyStructure.DataGridGeneralFontSize);
             if (value != null)
-                AddKey(PropertyStructure.DataGridGeneralDateFontSize, value);
+                AddKey(PropertyStructure.DataGridGeneralFontSize, value);
             else
-                throw new System.Exception(PropertyStructure.DataGridGeneralDateFontSize);
+                throw new System.Exception(PropertyStructure.DataGridGeneralFontSize);
         }
 
-        private void FetchDataGridBehvaiour(XmlController xmlController)
+        private void FetchDataGridBehaviour(XmlController xmlController)
         {
             string value = xmlController.GetElement(PropertyStructure.DataGridBehaviourNumberOfRecords);
             if (value != null)

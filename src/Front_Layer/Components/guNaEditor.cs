@@ -21,7 +21,7 @@ namespace guNa.Front_Layer.Components
 		/// True until the pane is tied to a file on disk. While true, Save asks for a file name;
 		/// once false, Save writes straight to editor.FileName.
 		/// </summary>
-		private bool Dirty;
+		private bool isUntitled;
 		public guNa.Middle_Layer.DatabaseController dbcontroller;
 		#region InitializeComponent
 		private IContainer components;
@@ -48,7 +48,7 @@ namespace guNa.Front_Layer.Components
 		public guNaEditor()
 		{
 			InitializeComponent();
-			Dirty = true;
+			isUntitled = true;
 			String path = Path.GetDirectoryName(Application.ExecutablePath);
 			path += "/xml";
 			this.Icon = new System.Drawing.Icon("icon/file.ico");
@@ -311,7 +311,7 @@ namespace guNa.Front_Layer.Components
 		public void Save()
 		{
 			//if file wasn't saved before
-			if (Dirty)
+			if (isUntitled)
 			{
 				SaveFileDialog fd = new SaveFileDialog();
 				fd.Filter = "SQL files (*.sql)|*.sql";
@@ -321,11 +321,11 @@ namespace guNa.Front_Layer.Components
 					if (fd.ShowDialog() == DialogResult.OK)
 					{
 						string fileName = fd.FileName;
-						// Dirty is cleared only after SaveFile returns. If writing throws, the
+						// isUntitled is cleared only after SaveFile returns. If writing throws, the
 						// next Save asks for a name again.
 						editor.SaveFile(fileName);
 						editor.FileName = fileName;
-						Dirty = false;
+						isUntitled = false;
 						this.Text = fileName;
 						this.TabText = fileName;
 					}
@@ -356,7 +356,7 @@ namespace guNa.Front_Layer.Components
 					editor.FileName = fileName;
 					// After a successful open, Save writes back to the opened file without a
 					// dialog.
-					Dirty = false;
+					isUntitled = false;
 					this.Text = fileName;
 					this.TabText = fileName;
 				}
@@ -374,7 +374,7 @@ namespace guNa.Front_Layer.Components
 		{
 			// Asks whenever the pane has no file or the text is non-empty. Cancel skips saving,
 			// but the pane is closed in every case.
-			if (Dirty || editor.ActiveTextAreaControl.TextArea.Text.Length > 0)
+			if (isUntitled || editor.ActiveTextAreaControl.TextArea.Text.Length > 0)
 				if (MessageBox.Show("Save before Exit?","Editor Exit",MessageBoxButtons.OKCancel) == DialogResult.OK)
 					Save();
 			this.Close();

@@ -146,7 +146,7 @@ namespace guNa.Front_Layer.Dialog
         public System.Windows.Forms.TextBox queryTB;
         private System.Windows.Forms.TextBox whereTB;
         public System.Windows.Forms.ListBox columnLB;
-        private System.Windows.Forms.GroupBox columnCB;
+        private System.Windows.Forms.GroupBox columnGB;
         private System.Windows.Forms.GroupBox operatorGB;
         private System.Windows.Forms.ListBox operatorLB;
         private System.Windows.Forms.TabPage sqlTab;
@@ -172,7 +172,7 @@ namespace guNa.Front_Layer.Dialog
             this.filterTabControl = new System.Windows.Forms.TabControl();
             this.whereTab = new System.Windows.Forms.TabPage();
             this.whereTB = new System.Windows.Forms.TextBox();
-            this.columnCB = new System.Windows.Forms.GroupBox();
+            this.columnGB = new System.Windows.Forms.GroupBox();
             this.columnLB = new System.Windows.Forms.ListBox();
             this.operatorGB = new System.Windows.Forms.GroupBox();
             this.operatorLB = new System.Windows.Forms.ListBox();
@@ -191,7 +191,7 @@ namespace guNa.Front_Layer.Dialog
             this.okBt = new System.Windows.Forms.Button();
             this.filterTabControl.SuspendLayout();
             this.whereTab.SuspendLayout();
-            this.columnCB.SuspendLayout();
+            this.columnGB.SuspendLayout();
             this.operatorGB.SuspendLayout();
             this.orderTab.SuspendLayout();
             this.selectedGB.SuspendLayout();
@@ -215,7 +215,7 @@ namespace guNa.Front_Layer.Dialog
             // whereTab
             // 
             this.whereTab.Controls.Add(this.whereTB);
-            this.whereTab.Controls.Add(this.columnCB);
+            this.whereTab.Controls.Add(this.columnGB);
             this.whereTab.Controls.Add(this.operatorGB);
             this.whereTab.Location = new System.Drawing.Point(4, 22);
             this.whereTab.Name = "whereTab";
@@ -236,15 +236,15 @@ namespace guNa.Front_Layer.Dialog
             this.whereTB.Size = new System.Drawing.Size(361, 140);
             this.whereTB.TabIndex = 2;
             // 
-            // columnCB
+            // columnGB
             // 
-            this.columnCB.Controls.Add(this.columnLB);
-            this.columnCB.Location = new System.Drawing.Point(181, 155);
-            this.columnCB.Name = "columnCB";
-            this.columnCB.Size = new System.Drawing.Size(189, 111);
-            this.columnCB.TabIndex = 1;
-            this.columnCB.TabStop = false;
-            this.columnCB.Text = "Columns ";
+            this.columnGB.Controls.Add(this.columnLB);
+            this.columnGB.Location = new System.Drawing.Point(181, 155);
+            this.columnGB.Name = "columnGB";
+            this.columnGB.Size = new System.Drawing.Size(189, 111);
+            this.columnGB.TabIndex = 1;
+            this.columnGB.TabStop = false;
+            this.columnGB.Text = "Columns ";
             // 
             // columnLB
             // 
@@ -447,7 +447,7 @@ namespace guNa.Front_Layer.Dialog
             this.filterTabControl.ResumeLayout(false);
             this.whereTab.ResumeLayout(false);
             this.whereTab.PerformLayout();
-            this.columnCB.ResumeLayout(false);
+            this.columnGB.ResumeLayout(false);
             this.operatorGB.ResumeLayout(false);
             this.orderTab.ResumeLayout(false);
             this.selectedGB.ResumeLayout(false);

@@ -37,16 +37,16 @@ namespace guNa.Front_Layer.Dialog.Configuration
 		{
 			// A stored font that is not installed leaves no selection; it is then kept as stored.
 			if (fontCB.SelectedItem != null)
-				Properties.Instance.UpdateValue(PropertyStructure.DataGridGeneralDateFont,fontCB.SelectedItem.ToString());
-			Properties.Instance.UpdateValue(PropertyStructure.DataGridGeneralDateFontSize,fontSizeCB.Text);
+				Properties.Instance.UpdateValue(PropertyStructure.DataGridGeneralFont,fontCB.SelectedItem.ToString());
+			Properties.Instance.UpdateValue(PropertyStructure.DataGridGeneralFontSize,fontSizeCB.Text);
 		}
 		void GetSettings()
 		{   
-			string selectedcolor = Properties.Instance.GetValue(PropertyStructure.DataGridGeneralDateFont);
-			fontCB.SelectedIndex = fontCB.FindString(selectedcolor);
+			string storedValue = Properties.Instance.GetValue(PropertyStructure.DataGridGeneralFont);
+			fontCB.SelectedIndex = fontCB.FindString(storedValue);
 			
-			selectedcolor = Properties.Instance.GetValue(PropertyStructure.DataGridGeneralDateFontSize);
-			fontSizeCB.SelectedIndex = fontSizeCB.FindString(selectedcolor);
+			storedValue = Properties.Instance.GetValue(PropertyStructure.DataGridGeneralFontSize);
+			fontSizeCB.SelectedIndex = fontSizeCB.FindString(storedValue);
 		}
 
 		void UpdateComponents()

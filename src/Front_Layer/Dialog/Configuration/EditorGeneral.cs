@@ -132,13 +132,13 @@ namespace guNa.Front_Layer.Dialog.Configuration {
 		void FontDetailsChanged(object sender, EventArgs e) {
 			if( this.fontTypeCB.SelectedItem == null )
 				return;
-			FontFamily fontStyle		= new FontFamily(this.fontTypeCB.SelectedItem.ToString());
+			FontFamily fontFamily		= new FontFamily(this.fontTypeCB.SelectedItem.ToString());
 			// A style the family cannot render is dropped instead of requested. Italic is also
 			// dropped when the family has bold and italic faces but no bold italic one.
-			bool bold					=	fontStyle.IsStyleAvailable(FontStyle.Bold) && this.bold.Checked;
-			bool italic					=	fontStyle.IsStyleAvailable(FontStyle.Italic) && this.italic.Checked
-												&&	( !bold || fontStyle.IsStyleAvailable(FontStyle.Bold | FontStyle.Italic) );
-			bool underlined				=	fontStyle.IsStyleAvailable(FontStyle.Underline) && this.underlined.Checked;
+			bool bold					=	fontFamily.IsStyleAvailable(FontStyle.Bold) && this.bold.Checked;
+			bool italic					=	fontFamily.IsStyleAvailable(FontStyle.Italic) && this.italic.Checked
+												&&	( !bold || fontFamily.IsStyleAvailable(FontStyle.Bold | FontStyle.Italic) );
+			bool underlined				=	fontFamily.IsStyleAvailable(FontStyle.Underline) && this.underlined.Checked;
 			FontStyle style				=	FontStyle.Regular;
 			// FontStyle.Regular is 0, so assigning Bold here gives the same result as or-ing it
 			// in.
@@ -153,7 +153,7 @@ namespace guNa.Front_Layer.Dialog.Configuration {
 			} catch (Exception) {
 			}
 			
-			previewTB.Font	= new Font(fontStyle, size, style);
+			previewTB.Font	= new Font(fontFamily, size, style);
 		}
 	}
 }
