@@ -35,8 +35,13 @@ namespace guNa.Tests
 			pane.DockPanel.ActiveAutoHideContent = pane;
 			Ui.WaitFor(() => rows.Height > 2 && rows.GetCellBounds(0, column).Width > 0);
 			System.Drawing.Rectangle cell = rows.GetCellBounds(0, column);
+			MouseDown(rows, cell.Left + 5, cell.Top - 5);
+		}
+
+		private static void MouseDown(guNaExtendedGrid rows, int x, int y)
+		{
 			MethodInfo mouseDown = typeof(guNaExtendedGrid).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
-			mouseDown.Invoke(rows, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.Left + 5, cell.Top - 5, 0) });
+			mouseDown.Invoke(rows, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
 		}
 
 		[Fact]
@@ -54,7 +59,15 @@ namespace guNa.Tests
 				Assert.False(rows.isEOD);
 				Assert.True(database.DockPanel.FindForm().Enabled);
 
+				// A header click that fetches the rest keeps the current cell in its column, and an
+				// edit box shown over it holds the sorted row's value.
+				System.Drawing.Rectangle cell = rows.GetCellBounds(1, 1);
+				MouseDown(rows, cell.Left + 5, cell.Top + 5);
 				ClickHeader(rows, 1);
+				Assert.Equal(1, rows.CurrentCell.ColumnNumber);
+				cell = rows.GetCellBounds(rows.CurrentCell);
+				foreach (DataGridTextBox box in rows.Controls.OfType<DataGridTextBox>().Where(box => box.Visible && box.Bounds.IntersectsWith(cell)))
+					Assert.Equal(rows.GetDataTable().DefaultView[rows.CurrentRowIndex]["name"], box.Text);
 				Assert.True(rows.isEOD);
 				Assert.Equal(250, rows.CurrentCount());
 				Assert.Equal("name", rows.GetDataTable().DefaultView.Sort);

@@ -295,8 +295,10 @@ namespace guNa.Back_Layer.Components
 			
 			if (dataTable != null && queryStatus != RunState.Cancelled)
 			{
-				((System.Data.DataTable)DataSource).AcceptChanges();
+				// Styled first: AcceptChanges opens an edit box on the grid's row, which a later
+				// ChangeStyle would leave on screen.
 				ChangeStyle();
+				((System.Data.DataTable)DataSource).AcceptChanges();
 			}
 			if (command != null && queryStatus != RunState.Completed)
 			{
@@ -526,7 +528,7 @@ namespace guNa.Back_Layer.Components
 			bool isHeader = (ht.Type == HitTestType.ColumnHeader);
 			if (isHeader)
 			{
-				
+				DataGridCell current = this.CurrentCell;
 				if (!isEOD)
 				{
 					backgroundWorkerqE = new System.ComponentModel.BackgroundWorker();
@@ -534,10 +536,10 @@ namespace guNa.Back_Layer.Components
 					backgroundWorkerqE.WorkerSupportsCancellation = true;
 					backgroundWorkerqE.DoWork += new DoWorkEventHandler(this.BackgroundWorkerqEDoFetchWork);
 					backgroundWorkerqE.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.BackgroundWorkRunFetchCompleted);
-					// Hidden and unbound here, on the window's own thread, while the worker adds the
-					// rows to the table.
-					this.Visible = false;
+					// Unbound and hidden here, on the window's own thread, while the worker adds the
+					// rows to the table; unbound first, so that the grid puts its edit box away.
 					this.DataSource = null;
+					this.Visible = false;
 					backgroundWorkerqE.RunWorkerAsync();
 					processMonitor = new guNa.Front_Layer.Dialog.guNaProcessMonitor(this, cancelTask);
 					processMonitor.ShowDialog(this);
@@ -555,7 +557,7 @@ namespace guNa.Back_Layer.Components
 				{
 					dataDv.Sort = colName;
 				}
-				
+				this.CurrentCell = current;
 			}
 			else
 			{
